@@ -1,6 +1,6 @@
 using System;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Event data for a change to one entity. The entity and the change type are fixed at

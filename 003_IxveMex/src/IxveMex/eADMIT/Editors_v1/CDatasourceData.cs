@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Service access and cache for the datasources.

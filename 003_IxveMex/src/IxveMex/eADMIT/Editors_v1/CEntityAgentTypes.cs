@@ -4,7 +4,7 @@ using System.Collections;
 using IxveMex.eADMIT.Common;
 using IxveMex.UtilityLibrary.General;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Entity Agent collection.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Typed view over the inner hashtable of a CEntityAgentTypes; keys must be strings and values

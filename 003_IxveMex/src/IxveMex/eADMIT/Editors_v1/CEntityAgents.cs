@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	// Flat collection
 	public class CDSAgents : IDictionary, ICollection, IEnumerable, ICloneable

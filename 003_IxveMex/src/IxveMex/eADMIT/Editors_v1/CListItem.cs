@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 /// <summary>
 /// The class defined below is to be used as ListBox and ComboBox items for

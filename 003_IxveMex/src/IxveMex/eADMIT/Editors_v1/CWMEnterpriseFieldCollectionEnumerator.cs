@@ -3,7 +3,7 @@
 using System;
 using System.Collections;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Strongly typed enumerator of CWMEnterpriseField. 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using IxveMex.eADMIT.Common;
 using IxveMex.UtilityLibrary.WinControls;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
     /// <summary>
     /// Plain holder for search criteria; every property is an unchecked field, so any of them stays

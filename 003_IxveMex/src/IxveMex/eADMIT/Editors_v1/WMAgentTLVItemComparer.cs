@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
     /// <summary>
     /// Orders TreeListView rows whose Tag is an enterprise entity or field. Compare casts both

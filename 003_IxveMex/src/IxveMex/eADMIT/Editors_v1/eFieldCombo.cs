@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using IxveMex.UtilityLibrary.Combos;
 using IxveMex.UtilityLibrary.WinControls;
-using IxveMex.eADMIT.Editors_v1;
+using IxveMex.eADMIT.Editors_v3;
 using CWLib.DBManager;
 using System.Resources;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Drop-down combo that lists the fields of one entity in a list view, with an entity tree

@@ -9,7 +9,7 @@ using System.Data;
 
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	public class frmAgentActivityLog : IxveMex.eADMIT.Common.frmEditor
 	{

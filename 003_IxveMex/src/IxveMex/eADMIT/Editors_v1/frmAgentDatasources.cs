@@ -12,7 +12,7 @@ using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Common;
 using CPrefs = IxveMex.eADMIT.Common.CPreferences;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Editor form for the agents and datasources of the enterprise server.

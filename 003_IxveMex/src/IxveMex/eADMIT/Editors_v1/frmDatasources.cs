@@ -11,7 +11,7 @@ using IxveMex.UtilityLibrary.WinControls;
 
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Manages datasource connection parameters

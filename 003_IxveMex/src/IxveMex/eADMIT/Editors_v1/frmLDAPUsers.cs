@@ -9,7 +9,7 @@ using System.Reflection;
 using IxveMex.eADMIT.Common;
 using IxveMex.UtilityLibrary.WinControls;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Summary description for frmLDAPUsers.

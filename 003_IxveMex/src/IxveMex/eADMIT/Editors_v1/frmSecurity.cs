@@ -7,10 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 using IxveMex.UtilityLibrary.WinControls;
-using IxveMex.eADMIT.Editors_v1;
+using IxveMex.eADMIT.Editors_v3;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	public class frmSecurity : frmEditor
 	{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using IxveMex.eADMIT.Common;
 using IxveMex.UtilityLibrary.WinControls;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Editor for security roles: the upper list holds the roles, and the lower dual list assigns

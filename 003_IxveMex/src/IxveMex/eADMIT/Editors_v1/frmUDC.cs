@@ -11,7 +11,7 @@ using IxveMex.UtilityLibrary;
 using IxveMex.UtilityLibrary.DataAccess;
 using IxveMex.UtilityLibrary.WinControls;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	public class frmUDC: Common.frmEditor
 	{

@@ -10,7 +10,7 @@ using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
 using System.Resources;
 
-namespace IxveMex.eADMIT.Editors_v1 {
+namespace IxveMex.eADMIT.Editors_v3 {
 	/// <summary>
 	/// Summary description for wizAddDatasource.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	using System;
 	using System.Drawing;

@@ -10,7 +10,7 @@ using Crownwood.DotNetMagic.Common;
 using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Summary description for wizAddUser.

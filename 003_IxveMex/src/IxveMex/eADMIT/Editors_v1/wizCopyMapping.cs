@@ -5,7 +5,7 @@ using System.Data;
 using Crownwood.DotNetMagic.Forms;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Three-page wizard: pick the source version, pick a different target version, then confirm.

@@ -11,7 +11,7 @@ using Crownwood.DotNetMagic.Forms;
 using IxveMex.eADMIT.Common;
 
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	/// <summary>
 	/// Wizard that imports previously exported data from a file.

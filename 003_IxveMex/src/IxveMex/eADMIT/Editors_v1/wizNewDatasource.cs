@@ -2,7 +2,7 @@ using System;
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Service;
 
-namespace IxveMex.eADMIT.Editors_v1 {
+namespace IxveMex.eADMIT.Editors_v3 {
 	public class wizNewDatasource : Crownwood.DotNetMagic.Forms.WizardDialog {
 		private Crownwood.DotNetMagic.Controls.WizardPage wizardPage1;
 		private System.Windows.Forms.TextBox txtName;

@@ -12,7 +12,7 @@ using Crownwood.DotNetMagic.Forms;
 using IxveMex.UtilityLibrary.WinControls;
 #endregion
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
 	public class wizUDCPromote : WizardDialog
 	{

@@ -7,7 +7,7 @@ using System.Resources;
 using Crownwood.DotNetMagic.Controls;
 using IxveMex.eADMIT.Common;
 
-namespace IxveMex.eADMIT.Editors_v1
+namespace IxveMex.eADMIT.Editors_v3
 {
     /// <summary>
     /// Wizard with three pages in a fixed order: settings, target servers, confirmation. The pages
