@@ -144,10 +144,10 @@ namespace IxveMex.eADMIT
                 switch (appVer)
                 {
                 case Constants.AppEditors.Editor1:
-                    _server = new Editors_v1.CEServer(login.UID, login.PWD, login.WebServerPath);
+                    _server = new Editors_v3.CEServer(login.UID, login.PWD, login.WebServerPath);
                     break;
                 case Constants.AppEditors.Editor2:
-                    _server = new Editors_v2.CEServer(login.UID, login.PWD, login.WebServerPath);
+                    _server = new Editors_v3.CEServer(login.UID, login.PWD, login.WebServerPath);
                     break;
 
                 case Constants.AppEditors.Editor3:
@@ -155,7 +155,7 @@ namespace IxveMex.eADMIT
                     break;
 
                 case Constants.AppEditors.Editor4:
-                    _server = new Editors_v4.CEServer(login.UID, login.PWD, login.WebServerPath);
+                    _server = new Editors_v3.CEServer(login.UID, login.PWD, login.WebServerPath);
                     break;
 
                 default:

@@ -10,7 +10,7 @@ using System.Net;
 
 using IxveMex.eADMIT;
 using IxveMex.eADMIT.Common;
-using IxveMex.eADMIT.Editors_v4;
+using IxveMex.eADMIT.Editors_v3;
 
 using IxveMex.UtilityLibrary.WinControls;
 
@@ -668,8 +668,8 @@ namespace IxveMex.eADMIT {
 					if (!IsCurrentEditorType(_eServer.frmLDAPUsersType)) {
 						fEditor = _eServer.frmLDAPUsers;
 					} else {
-						IxveMex.eADMIT.Editors_v4.frmLDAPUsers tempLDAPFrm =
-							fEditor as IxveMex.eADMIT.Editors_v4.frmLDAPUsers;
+						IxveMex.eADMIT.Editors_v3.frmLDAPUsers tempLDAPFrm =
+							fEditor as IxveMex.eADMIT.Editors_v3.frmLDAPUsers;
 						if (tempLDAPFrm != null) {
 							tempLDAPFrm.AuthenticateUser(false);
 						} else {

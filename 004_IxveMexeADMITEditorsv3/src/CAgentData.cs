@@ -11,7 +11,6 @@ using Design = System.ComponentModel.Design;
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmAgentActivity;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmDataSource;
-using IxveMex.UtilityLibrary;
 using IxveMex.UtilityLibrary.General;
 
 

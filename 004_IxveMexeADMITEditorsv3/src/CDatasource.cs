@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmDataSource;
 using IxveMex.UtilityLibrary.General;
-using IxveMex.UtilityLibrary.Xml;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using IxveMex.eADMIT.eTransmit.ecDS;
-using IxveMex.eADMIT.Client.ClientAdapter;
 using IxveMex.eADMIT.Editors_v3;
 using IxveMex.eADMIT.Common;
 using System.ComponentModel;

@@ -9,7 +9,6 @@ using System.Collections;
 using System.Xml;
 using System.Xml.Serialization;
 using IxveMex.eADMIT.Common;
-using IxveMex.eADMIT.AdminTool.UtilityLibrary;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmEnterpriseMapping;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmReportDefinition;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmMyProspectPage;
@@ -1317,7 +1316,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
 				xReader.Read();
 				XmlSerializer xReportDefinitions = ReportDefinitionSerializer();
-				WmReportDefValue[] rdef = (WmReportDefValue[]) xReportDefinitions.Deserialize(xReader);
+				WebServices.WmReportDefinition.WmReportDefValue[] rdef = (WebServices.WmReportDefinition.WmReportDefValue[]) xReportDefinitions.Deserialize(xReader);
 
 				if ( (rdef != null) && (rdef.Length > 0) )
 				{
@@ -1372,7 +1371,7 @@ namespace IxveMex.eADMIT.Editors_v3
 									ArrayList temp = aRptDef.GetRange(i, rptImportChunk);
 									try
 									{
-										WmReportDefValue[] ardef= (WmReportDefValue[]) temp.ToArray(typeof(WmReportDefValue));
+										WebServices.WmReportDefinition.WmReportDefValue[] ardef= (WebServices.WmReportDefinition.WmReportDefValue[]) temp.ToArray(typeof(WebServices.WmReportDefinition.WmReportDefValue));
 										RDSS.createAllRepDefs(ardef);
 									}
 									catch (Exception exc)
@@ -1438,7 +1437,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
 				xReader.Read();
 				XmlSerializer xSchedules = ScheduleSerializer();
-				WmScheduleValue[] schd = (WmScheduleValue[]) xSchedules.Deserialize(xReader);
+				WebServices.WmReportDefinition.WmScheduleValue[] schd = (WebServices.WmReportDefinition.WmScheduleValue[]) xSchedules.Deserialize(xReader);
 
 				try
 				{
@@ -2151,7 +2150,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			xWriter.WriteStartElement("ReportDefinitions");
 			try
 			{
-				WmReportDefValue[] ardef = ExportReportDefinitions();
+				WebServices.WmReportDefinition.WmReportDefValue[] ardef = ExportReportDefinitions();
 				XmlSerializer xReportDefinitions = ReportDefinitionSerializer();
 				xReportDefinitions.Serialize(xWriter, ardef);
 			}
@@ -2194,7 +2193,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			xWriter.WriteStartElement("Schedules");
 			try
 			{
-				WmScheduleValue[] aschedd = ExportSchedules();
+				WebServices.WmReportDefinition.WmScheduleValue[] aschedd = ExportSchedules();
 				XmlSerializer xSchedules = ScheduleSerializer();
 				xSchedules.Serialize(xWriter, aschedd);
 			}

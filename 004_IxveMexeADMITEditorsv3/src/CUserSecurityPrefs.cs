@@ -5,7 +5,6 @@ namespace IxveMex.eADMIT.Editors_v3
 	using System.ComponentModel;
 	using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 	using IxveMex.eADMIT.Common;
-	using IxveMex.eADMIT.Common.Controls;
 
 	/// <summary>
 	/// Security preferences of a user on a server.

@@ -3,7 +3,6 @@ namespace IxveMex.eADMIT.Editors_v3
 	using System;
 	using System.Xml;
 	using System.Xml.Serialization;
-	using IxveMex.eADMIT.Editors_v3.Controls;
 	using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 	using IxveMex.eADMIT.Common;
 	using System.ComponentModel;

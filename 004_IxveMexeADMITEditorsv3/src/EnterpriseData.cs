@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;
-using IxveMex.UtilityLibrary.DataCaching;
 using IxveMex.UtilityLibrary.Combos;
 using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Common;

@@ -5,7 +5,6 @@ namespace IxveMex.eADMIT.Editors_v3
 	using System.ComponentModel;
 	using System.Windows.Forms.Design;
 	using System.Windows.Forms;
-	using IxveMex.eADMIT.Editors_v3.Controls;
 	using System.ComponentModel.Design;
 
 	/// <summary>

@@ -5,7 +5,6 @@ namespace IxveMex.eADMIT.Editors_v3
 	using System.ComponentModel;
 	using System.Globalization;
 	using IxveMex.eADMIT.Common;
-	using IxveMex.eADMIT.Common.Controls;
 	using System.Resources;
 	using System.Reflection;
 

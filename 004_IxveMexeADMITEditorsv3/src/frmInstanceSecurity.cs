@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3.WebServices.GroupLevelAccess;
-using IxveMex.UtilityLibrary.WinControls;
 
 #endregion
 
@@ -617,7 +616,7 @@ namespace IxveMex.eADMIT.Editors_v3
 						// The whole destination list is sent, not just the moved items. The
 						// service gets the group's full set of instances each time, which is why
 						// moves in both directions send the same call.
-						wsGroupAccess.fullkeys = (string[])e.DestinationList.ToArray(typeof(string)); 
+						wsGroupAccess.fullkeys = (string[])new ArrayList(e.DestinationList.Items).ToArray(typeof(string)); 
 		
 						// For each group call the web service: _groupWS.associateInstancesWithGroup()
 						_groupWS.associateInstancesWithGroup(wsGroupAccess);
@@ -662,7 +661,7 @@ namespace IxveMex.eADMIT.Editors_v3
 						wsGroupAccess.entityName = "System";
 						// Same full-list save as in _dualLB_MovedLeft. Only the remaining selected
 						// list is sent.
-						wsGroupAccess.fullkeys = (string[])e.DestinationList.ToArray(typeof(string)); 
+						wsGroupAccess.fullkeys = (string[])new ArrayList(e.DestinationList.Items).ToArray(typeof(string)); 
 		
 						// For each group call the web service: _groupWS.associateInstancesWithGroup()
 						_groupWS.associateInstancesWithGroup(wsGroupAccess);

@@ -7,8 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;
 
-using IxveMex.UtilityLibrary.WinControls;
-using IxveMex.UtilityLibrary;
 
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3.WebServices;
@@ -2305,7 +2303,7 @@ namespace IxveMex.eADMIT.Editors_v3
 						// The default group is read from the server chosen in cmbServers, not from
 						// the CUser object, so that the flag matches the host being edited. See
 						// the note above SetDefaultGroup.
-						WmLdapApi.WmUserData _usp = _eServer.SecurityData.GetUserDataByServer(u, this.Server.WMS, true);
+						WebServices.WmLdapApi.WmUserData _usp = _eServer.SecurityData.GetUserDataByServer(u, this.Server.WMS, true);
 						//Set the member to be Default Group
 						SetDefaultGroup(r, _usp.defaultGroup);
 

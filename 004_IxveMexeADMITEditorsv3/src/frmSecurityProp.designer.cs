@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
-using IxveMex.UtilityLibrary.WinControls;
 
 #region PartialClass
 namespace IxveMex.eADMIT.Editors_v3

@@ -20,6 +20,24 @@ namespace IxveMex.eADMIT.Common
 			, Diagnostic
 			, Header
 			, Cancelled
+			// names used by the callers, mapped by meaning
+			, ERROR = Error
+			, Critical = Error
+			, Warn = Warning
+			, Important = Warning
+			, Notice = Diagnostic
+			, Info = Diagnostic
+			, INFO = Diagnostic
+			, Information = Diagnostic
+			, Informational = Diagnostic
+			, Normal = Diagnostic
+			, Basic = Diagnostic
+			, Low = Diagnostic
+			, Details = Diagnostic
+			, Verbose = Diagnostic
+			, VERBOSE = Diagnostic
+			, Debug = Diagnostic
+			, Instrument = Diagnostic
 		}
 		public enum DiagnosticOutput
 		{
@@ -179,6 +197,14 @@ namespace IxveMex.eADMIT.Common
 			s = string.Format("{0}: {1}",methodName,Constants.GetMessageFromLocalizedError(message));
 			CDiagnostics.WriteLine(s, level);
 			
+		}
+
+		/// <summary>
+		/// WriteLine() at the Error level
+		/// </summary>
+		public static void WriteLine(string methodName, string message)
+		{
+			WriteLine(methodName, message, DiagnosticLevel.Error);
 		}
 
 		#endregion Public Methods

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using IxveMex.AdminTool.UtilityLibrary;
  
 namespace IxveMex.eADMIT.Common
 {
@@ -923,6 +922,21 @@ namespace IxveMex.eADMIT.Common
 
 
 
+
+		/// <summary>
+		/// Reads an application setting kept in the options file as a Section element under the
+		/// root holding one element per Key, such as &lt;AppSettings&gt;&lt;helpPath&gt;x&lt;/helpPath&gt;&lt;/AppSettings&gt;.
+		/// A missing file, section or key gives defaultValue; nothing is added to the document.
+		/// </summary>
+		public static string IniGetValue(string section, string key, string defaultValue)
+		{
+			XmlNode node = BaseDOM.DocumentElement.SelectSingleNode(section + "/" + key);
+			if (node != null)
+			{
+				return node.InnerText;
+			}
+			return defaultValue;
+		}
 
 		public static XmlDocument BaseDOM
 		{

@@ -25,7 +25,20 @@ namespace IxveMex.eADMIT.Common
             /// <summary>
             /// Error message
             /// </summary>
-            Error
+            Error,
+            // names used by the callers, mapped by meaning
+            None = Normal,
+            NONE = Normal,
+            Info = Information,
+            INFORMATION = Information,
+            Informational = Information,
+            INFORMATIONAL = Information,
+            Notice = Information,
+            Debugging = Information,
+            WARNING = Warning,
+            Caution = Warning,
+            ERROR = Error,
+            Red = Error
         }
         private string _msg;
         private AlertLevels _alertLevel;
@@ -40,6 +53,14 @@ namespace IxveMex.eADMIT.Common
             // The message is stored as given, including null.
             _msg = Message;
             _alertLevel = AlertLevel;
+        }
+
+        /// <summary>
+        /// Construct the object with the Normal alert level
+        /// </summary>
+        /// <param name="Message">The message</param>
+        public CStatusMessageArgs(string Message) : this(Message, AlertLevels.Normal)
+        {
         }
 
         /// <summary>

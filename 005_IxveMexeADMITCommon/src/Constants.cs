@@ -8,8 +8,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using IxveMex.eADMIT.Core;
-
 namespace IxveMex.eADMIT.Common
 {
 	#region Constants - Global constants
@@ -84,7 +82,13 @@ namespace IxveMex.eADMIT.Common
 			Version1 = 1,
 			Version2 = 2,
 			Version3 = 3,
-			Version4 = 4
+			Version4 = 4,
+			Editor1 = Version1,
+			Editor2 = Version2,
+			Editor3 = Version3,
+			Editor4 = Version4,
+			// the first editor set with the global data-source editors
+			DSGlobalEditor = Editor3
 		}
 
 		public static readonly string APP_SUPPORTURL = CPreferences.IniGetValue(SETTINGS_SECTION_NAME, APP_SETTINGS_SUPPORTURL, "http://www.ixvemex.com/support.cf");
@@ -94,8 +98,8 @@ namespace IxveMex.eADMIT.Common
 		const string HttpVersion10 = "HttpVersion10";
 		const string HttpVersion11 = "HttpVersion11";
 		/// <summary>
-		/// Never assigned in this file, so they stay false and null unless set elsewhere in the
-		/// partial class.
+		/// Set by the static constructor in Constants.2.cs from the HttpConnectionKeepAlive and
+		/// HttpConnectionProtocolVersion settings.
 		/// </summary>
 		static public readonly bool APP_HTTP_CONNECTION_KEEPALIVE;
 		static public readonly Version APP_HTTP_CONNECTION_VERSION;
@@ -276,9 +280,9 @@ namespace IxveMex.eADMIT.Common
 		
 		public enum SearchType
 		{
-			EnterpriseTreeSearch = 0,
-			ModuleVersionEntity = 1,
-			ModuleVersionFields = 2
+			ST_NONE = 0,
+			ST_MAPENTITY = 1,
+			ST_MAPFIELD = 2
 		}
 
 		public enum activityStates
@@ -292,8 +296,8 @@ namespace IxveMex.eADMIT.Common
 
 		public enum eStatus 
 		{
-			Init,
-			Browse
+			DISCONNECTED,
+			CONNECTED
 		}
 		
 		public enum MessageResponse 
@@ -308,13 +312,17 @@ namespace IxveMex.eADMIT.Common
 			Yes, 
 			YesToAll, 
 			OkToAll,
-			NoToAll
+			NoToAll,
+			Yestoall = YesToAll,
+			Notoall = NoToAll
 		}
 
 		public enum TransmitType 
 		{
 			Export,
-			Import
+			Import,
+			EXPORT = Export,
+			IMPORT = Import
 		}
 
 		private Constants()

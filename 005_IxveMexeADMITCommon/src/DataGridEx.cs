@@ -110,6 +110,16 @@ namespace IxveMex.eADMIT.Common
 			}
 		}
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public int HScrollPosition 
+		{
+			get 
+			{
+				return HorizScrollBar.Value;
+			}
+		}
+
 		private void InitializeComponent()
 		{
 			this.BeginInit();

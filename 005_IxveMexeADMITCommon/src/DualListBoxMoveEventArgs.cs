@@ -26,7 +26,7 @@ namespace IxveMex.eADMIT.Common
             _destinationItems = destItems;
         }
 
-        public ArrayList ItemsMoved
+        public ArrayList MovedItems
         {
             get { return _itemsMoved; }
         }

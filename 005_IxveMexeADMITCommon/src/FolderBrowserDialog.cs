@@ -199,12 +199,6 @@ public enum ConsoleColor : short
 #endregion
 
 #region Delegate declarations
-public delegate void FolderSelChangedEventHandler(object sender, FolderSelChangedEventArgs e);
-
 public delegate void DataGridSelectionChangingEventHandler(object sender, DataGridSelectionChangingEventArgs e);
-	
-public delegate void IUnknownObtainedEventHandler(object sender, IUnknownObtainedEventArgs args);
-
-public delegate void ValidateFailedEventHandler(object sender, ValidateFailedEventArgs args);
 #endregion
 }

@@ -2,14 +2,7 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using Crownwood.DotNetMagic;
-using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Menus;
-using AdminTool.Utility;
-using AdminTool.Utility.UI;
 
 
 namespace IxveMex.eADMIT.Common

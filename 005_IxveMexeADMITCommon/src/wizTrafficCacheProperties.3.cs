@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Common;
-using AdminTool.UtilityLibrary;
 
 namespace IxveMex.eADMIT.Common
 {

@@ -3,10 +3,8 @@ namespace IxveMex.eADMIT.Common
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Crownwood.DotNetMagic.Common;
     using Crownwood.DotNetMagic.Controls;
     using IxveMex.eADMIT.Common;
-    using AppTools;
 
     /// <summary>
     /// Wizard dialog for editing preferences, logon, diagnostics and cache settings.

@@ -1,4 +1,5 @@
 using System;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmEnterpriseMapping;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

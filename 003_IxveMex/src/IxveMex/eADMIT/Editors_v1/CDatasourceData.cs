@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using IxveMex.eADMIT.Common;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmDataSource;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

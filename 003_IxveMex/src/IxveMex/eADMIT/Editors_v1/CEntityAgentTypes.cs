@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using IxveMex.eADMIT.Common;
-using IxveMex.UtilityLibrary.General;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

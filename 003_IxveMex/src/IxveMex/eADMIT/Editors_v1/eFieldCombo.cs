@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IxveMex.UtilityLibrary.Combos;
 using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Editors_v3;
-using CWLib.DBManager;
 using System.Resources;
 
 namespace IxveMex.eADMIT.Editors_v3

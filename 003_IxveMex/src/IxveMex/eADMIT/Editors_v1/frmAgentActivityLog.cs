@@ -8,6 +8,7 @@ using System.Text;
 using System.Data;
 
 using IxveMex.eADMIT.Common;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmAgentActivity;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

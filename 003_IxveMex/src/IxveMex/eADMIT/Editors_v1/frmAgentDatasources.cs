@@ -4,13 +4,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using IxveMex.UtilityLibrary;
 using IxveMex.UtilityLibrary.General;
-using IxveMex.UtilityLibrary.Combos;
 using IxveMex.UtilityLibrary.WinControls;
 
 using IxveMex.eADMIT.Common;
 using CPrefs = IxveMex.eADMIT.Common.CPreferences;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmDataSource;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

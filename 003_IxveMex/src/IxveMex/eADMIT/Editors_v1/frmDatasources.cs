@@ -1257,5 +1257,47 @@ namespace IxveMex.eADMIT.Editors_v3
             CPreferences.SaveFormSize(this);
         }
 
+
+        #region Picker
+        private DialogResult _dialogResponse = DialogResult.Cancel;
+
+        /// <summary>
+        /// Adds OK and Cancel below the list, so that the editor, shown as a dialog, picks data sources.
+        /// </summary>
+        public void ShowButtonControls(bool show)
+        {
+            if (!show)
+                return;
+            Panel pnlButtons = new Panel();
+            pnlButtons.Dock = DockStyle.Bottom;
+            pnlButtons.Height = 36;
+            Button btnOK = new Button();
+            btnOK.Text = "OK";
+            btnOK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnOK.Location = new Point(pnlButtons.Width - 170, 6);
+            btnOK.Click += delegate { _dialogResponse = DialogResult.OK; Close(); };
+            Button btnCancel = new Button();
+            btnCancel.Text = "Cancel";
+            btnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnCancel.Location = new Point(pnlButtons.Width - 85, 6);
+            btnCancel.Click += delegate { _dialogResponse = DialogResult.Cancel; Close(); };
+            pnlButtons.Controls.AddRange(new Control[] { btnOK, btnCancel });
+            this.Controls.Add(pnlButtons);
+            lvDatasources.BringToFront();
+            this.AcceptButton = btnOK;
+            this.CancelButton = btnCancel;
+        }
+
+        public DialogResult DialogResponse
+        {
+            get { return _dialogResponse; }
+        }
+
+        public ListView.SelectedListViewItemCollection SelectedDatasources
+        {
+            get { return lvDatasources.SelectedItems; }
+        }
+        #endregion
     }
+
 }

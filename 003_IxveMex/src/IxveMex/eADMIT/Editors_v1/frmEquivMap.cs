@@ -12,6 +12,7 @@ namespace IxveMex.eADMIT.Editors_v3
 	using IxveMex.UtilityLibrary.WinControls;
 	using IxveMex.UtilityLibrary.Combos;
 	using IxveMex.UtilityLibrary.General;
+	using IxveMex.eADMIT.Editors_v3.WebServices.WmEnterpriseMapping;
 
 	/// <summary>
 	/// Used by the Enterprise Data Model.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using IxveMex.eADMIT.Common;
-using IxveMex.UtilityLibrary.WinControls;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 
 namespace IxveMex.eADMIT.Editors_v3
 {
@@ -402,6 +402,14 @@ namespace IxveMex.eADMIT.Editors_v3
 
 		private void frmLDAPUsers_Load(object sender, System.EventArgs e)
 		{
+			AuthenticateUser(true);
+		}
+
+		/// <summary>
+		/// Asks for the credentials again; on Cancel the editor closes only when closeOnCancel is set.
+		/// </summary>
+		public void AuthenticateUser(bool closeOnCancel)
+		{
 			// Repeats the sign-in until the operator cancels or the service accepts the
 			// credentials. A failed check or an exception shows a message and offers the login
 			// again. Only Cancel leaves the loop and closes the form.
@@ -443,7 +451,8 @@ namespace IxveMex.eADMIT.Editors_v3
 				}
 			}
 
-			Close();
+			if (closeOnCancel)
+				Close();
 		}
 
 		private void frmLDAPUsers_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
-using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Editors_v3;
 using IxveMex.eADMIT.Common;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

@@ -5,11 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using IxveMex.eADMIT.Common;
-using IxveMex.eADMIT.ClientLibrary;
-using IxveMex.eADMIT.DataObjects;
-using IxveMex.UtilityLibrary;
-using IxveMex.UtilityLibrary.DataAccess;
-using IxveMex.UtilityLibrary.WinControls;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using IxveMex.eADMIT.BusinessLogic;
 using IxveMex.eADMIT.Common;
 using IxveMex.UtilityLibrary.WinControls;
 using Crownwood.DotNetMagic.Controls;

@@ -10,6 +10,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
 	using Crownwood.DotNetMagic.Forms;
 	using Crownwood.DotNetMagic.Controls;
+	using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 
 	public class wizAddRole : WizardDialog
 	{

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 
 using Crownwood.DotNetMagic.Forms;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Common;
-using IxveMex.UtilityLibrary.WinControls;
 using IxveMex.eADMIT.Common;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

@@ -1022,7 +1022,7 @@ namespace IxveMex.eADMIT.Editors_v3
 		{
 			this.lvRemoteServers.Items.Clear();
 
-            Dictionary<string, CDatasource> _dsNodes = _eTData.GetImportDataSources(fileName);
+            CDatasources _dsNodes = _eTData.GetImportDataSources(fileName);
 			
 			foreach (CDatasource _ds in _dsNodes.Values)
 			{

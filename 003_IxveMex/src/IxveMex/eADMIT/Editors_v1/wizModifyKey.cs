@@ -9,7 +9,6 @@ namespace IxveMex.eADMIT.Editors_v3
 	using Crownwood.DotNetMagic.Controls;
 	using Crownwood.DotNetMagic.Forms;
 
-	using IxveMex.UtilityLibrary.Combos;
 	using IxveMex.eADMIT.Common;
 
 	public class wizModifyKey : WizardDialog

@@ -1,6 +1,6 @@
 using System;
 using IxveMex.eADMIT.Common;
-using IxveMex.eADMIT.Service;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmDataSource;
 
 namespace IxveMex.eADMIT.Editors_v3 {
 	public class wizNewDatasource : Crownwood.DotNetMagic.Forms.WizardDialog {

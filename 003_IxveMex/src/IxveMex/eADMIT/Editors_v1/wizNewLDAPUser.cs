@@ -3,9 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
 using IxveMex.eADMIT.Common;
+using IxveMex.eADMIT.Editors_v3.WebServices.WmLdapApi;
 
 namespace IxveMex.eADMIT.Editors_v3
 {

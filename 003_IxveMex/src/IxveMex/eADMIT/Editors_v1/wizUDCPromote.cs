@@ -5,8 +5,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using IxveMex.eADMIT.Common;
-using AdminTool.Implementation.DataAccessObjects;
-using AdminTool.Implementation.BaseClasses;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
 using IxveMex.UtilityLibrary.WinControls;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Web.Services;
 using System.Windows.Forms;
 using System.Resources;
-using Crownwood.DotNetMagic.Controls;
 using IxveMex.eADMIT.Common;
 
 namespace IxveMex.eADMIT.Editors_v3

@@ -1,0 +1,71 @@
+// Stand-in for IxveMex.UtilityLibrary.WinControls.NumericTextBox (outside library IxveMex.UtilityLibrary):
+// only the members the eADMIT code calls.
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace IxveMex.UtilityLibrary.WinControls
+{
+	/// <summary>
+	/// A text box that accepts only numbers and clamps the value into SetRange when it loses focus.
+	/// </summary>
+	public class NumericTextBox : TextBox
+	{
+		public enum NumEditType { Integer, Double }
+
+		private NumEditType _inputType = NumEditType.Integer;
+		private Size _range = new Size(-1, -1);
+
+		public NumEditType InputType
+		{
+			get { return _inputType; }
+			set { _inputType = value; }
+		}
+
+		/// <summary>Width is the minimum, Height the maximum; (-1,-1) means no limit.</summary>
+		public Size SetRange
+		{
+			get { return _range; }
+			set { _range = value; }
+		}
+
+		private bool HasRange
+		{
+			get { return !(_range.Width == -1 && _range.Height == -1); }
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			char c = e.KeyChar;
+			if (!Char.IsControl(c) && !Char.IsDigit(c))
+			{
+				string dec = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+				bool minus = c == '-' && SelectionStart == 0 && Text.IndexOf('-') < 0 && (!HasRange || _range.Width < 0);
+				bool point = _inputType == NumEditType.Double && dec.IndexOf(c) >= 0 && Text.IndexOf(dec) < 0;
+				if (!minus && !point)
+					e.Handled = true;
+			}
+			base.OnKeyPress(e);
+		}
+
+		protected override void OnLostFocus(EventArgs e)
+		{
+			Clamp();
+			base.OnLostFocus(e);
+		}
+
+		private void Clamp()
+		{
+			if (!HasRange || Text.Length == 0)
+				return;
+			double v;
+			if (!Double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+				v = _range.Width;
+			else if (v >= _range.Width && v <= _range.Height)
+				return;
+			v = Math.Max(_range.Width, Math.Min(_range.Height, v));
+			Text = v.ToString(CultureInfo.CurrentCulture);
+		}
+	}
+}
