@@ -25,32 +25,16 @@ namespace IxveMex.UtilityLibrary.Combos
 	{
 		public class EventArgsBindDropDownControl : EventArgs
 		{
-			private CustomCombo _combo;
-			private Form _dropDownForm;
-			private Control _bindedControl;
-
 			public EventArgsBindDropDownControl(CustomCombo combo, Form dropDownForm, Control bindedControl)
 			{
-				_combo = combo;
-				_dropDownForm = dropDownForm;
-				_bindedControl = bindedControl;
+				Combo = combo;
+				DropDownForm = dropDownForm;
+				BindedControl = bindedControl;
 			}
 
-			public CustomCombo Combo
-			{
-				get { return _combo; }
-			}
-
-			public Form DropDownForm
-			{
-				get { return _dropDownForm; }
-			}
-
-			public Control BindedControl
-			{
-				get { return _bindedControl; }
-				set { _bindedControl = value; }
-			}
+			public CustomCombo Combo { get; private set; }
+			public Form DropDownForm { get; private set; }
+			public Control BindedControl { get; set; }
 		}
 
 		protected Form m_dropDownForm;
@@ -59,8 +43,6 @@ namespace IxveMex.UtilityLibrary.Combos
 
 		private TextBox m_edit = new TextBox();
 		private Button m_button = new Button();
-		private Control m_dropDownParent = null;
-		private bool m_canMoveControl = false;
 		private int m_lastHide = 0;
 
 		public event CloseDropDownHandler CloseDropDown;
@@ -113,11 +95,7 @@ namespace IxveMex.UtilityLibrary.Combos
 		}
 
 		/// <summary>When set, the drop-down opens inside this control instead of as its own window.</summary>
-		public Control DropDownParent
-		{
-			get { return m_dropDownParent; }
-			set { m_dropDownParent = value; }
-		}
+		public Control DropDownParent { get; set; }
 
 		public Size DropDownSize
 		{
@@ -126,11 +104,7 @@ namespace IxveMex.UtilityLibrary.Combos
 		}
 
 		/// <summary>When true, the drop-down may open above the combo to stay on screen.</summary>
-		public bool CanMoveControl
-		{
-			get { return m_canMoveControl; }
-			set { m_canMoveControl = value; }
-		}
+		public bool CanMoveControl { get; set; }
 
 		public bool ReadOnly
 		{
@@ -163,14 +137,14 @@ namespace IxveMex.UtilityLibrary.Combos
 			}
 
 			Point below = new Point(0, Height);
-			if (m_dropDownParent != null)
+			if (DropDownParent != null)
 			{
 				if (m_dropDownForm.TopLevel)
 					m_dropDownForm.TopLevel = false;
-				m_dropDownForm.Parent = m_dropDownParent;
-				Point p = m_dropDownParent.PointToClient(PointToScreen(below));
-				if (m_canMoveControl)
-					p.Y = Math.Max(0, Math.Min(p.Y, m_dropDownParent.ClientSize.Height - m_dropDownForm.Height));
+				m_dropDownForm.Parent = DropDownParent;
+				Point p = DropDownParent.PointToClient(PointToScreen(below));
+				if (CanMoveControl)
+					p.Y = Math.Max(0, Math.Min(p.Y, DropDownParent.ClientSize.Height - m_dropDownForm.Height));
 				m_dropDownForm.Location = p;
 			}
 			else
@@ -185,7 +159,7 @@ namespace IxveMex.UtilityLibrary.Combos
 					m_dropDownForm.Owner = owner;
 				Point p = PointToScreen(below);
 				Rectangle area = Screen.FromControl(this).WorkingArea;
-				if (m_canMoveControl && p.Y + m_dropDownForm.Height > area.Bottom)
+				if (CanMoveControl && p.Y + m_dropDownForm.Height > area.Bottom)
 					p.Y = PointToScreen(Point.Empty).Y - m_dropDownForm.Height;
 				m_dropDownForm.Location = p;
 			}

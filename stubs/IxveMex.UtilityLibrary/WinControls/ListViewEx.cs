@@ -11,21 +11,17 @@ namespace IxveMex.UtilityLibrary.WinControls
 	/// <summary>A control shown over one cell (subitem) of a ListViewEx.</summary>
 	public class ListViewEmbeddedControl
 	{
-		private Control _control;
 		internal ListViewItem Item;
 		internal ListViewItem.ListViewSubItem SubItem;
 
 		internal ListViewEmbeddedControl(Control control, ListViewItem item, ListViewItem.ListViewSubItem subItem)
 		{
-			_control = control;
+			Control = control;
 			Item = item;
 			SubItem = subItem;
 		}
 
-		public Control Control
-		{
-			get { return _control; }
-		}
+		public Control Control { get; private set; }
 	}
 
 	/// <summary>
@@ -36,7 +32,6 @@ namespace IxveMex.UtilityLibrary.WinControls
 	{
 		private const int WM_HSCROLL = 0x114, WM_VSCROLL = 0x115, WM_MOUSEWHEEL = 0x20A;
 
-		private bool _sortingEnabled = false;
 		private SortOrder _sortOrder = SortOrder.None;
 		private int _sortColumn = 0;
 		private bool _dataLoading = false;
@@ -63,11 +58,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 		public ImageList HeaderImageList { get; set; }
 		#endregion
 
-		public bool SortingEnabled
-		{
-			get { return _sortingEnabled; }
-			set { _sortingEnabled = value; }
-		}
+		public bool SortingEnabled { get; set; }
 
 		public SortOrder SortOrder
 		{
@@ -75,7 +66,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 			set
 			{
 				_sortOrder = value;
-				if (_sortingEnabled && Items.Count > 0)
+				if (SortingEnabled && Items.Count > 0)
 					ApplySort();
 			}
 		}
@@ -95,7 +86,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 		protected override void OnColumnClick(ColumnClickEventArgs e)
 		{
-			if (_sortingEnabled)
+			if (SortingEnabled)
 			{
 				if (e.Column == _sortColumn && _sortOrder == SortOrder.Ascending)
 					_sortOrder = SortOrder.Descending;
@@ -212,7 +203,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 			int col = (ec.Item.ListView == this) ? ec.Item.SubItems.IndexOf(ec.SubItem) : -1;
 			if (View != View.Details || col < 0 || col >= Columns.Count || !IsHandleCreated)
 			{
-				ec.Control.Visible = false;
+				Park(ec.Control);
 				return;
 			}
 			Rectangle row = ec.Item.Bounds;
@@ -227,16 +218,22 @@ namespace IxveMex.UtilityLibrary.WinControls
 			int top = (TopItem != null) ? TopItem.Bounds.Top : 0;
 			if (cell.Top < top || cell.Top >= ClientSize.Height || cell.Width <= 0)
 			{
-				ec.Control.Visible = false;
+				Park(ec.Control);
 				return;
 			}
 			if (ec.Control.Bounds != cell)
 				ec.Control.Bounds = cell;
-			if (!ec.Control.Visible)
-			{
-				ec.Control.Visible = true;
-				ec.Control.BringToFront();
-			}
+		}
+
+		/// <summary>
+		/// Moves a control whose cell is out of view outside the list. It is not hidden: under Mono
+		/// a child first shown after the list has scrolled is not drawn.
+		/// </summary>
+		private static void Park(Control control)
+		{
+			Point away = new Point(-control.Width - 100, -control.Height - 100);
+			if (control.Location != away)
+				control.Location = away;
 		}
 
 		private void OnPlaceTimerTick(object sender, EventArgs e)

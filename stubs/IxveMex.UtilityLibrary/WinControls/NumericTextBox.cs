@@ -14,25 +14,14 @@ namespace IxveMex.UtilityLibrary.WinControls
 	{
 		public enum NumEditType { Integer, Double }
 
-		private NumEditType _inputType = NumEditType.Integer;
-		private Size _range = new Size(-1, -1);
-
-		public NumEditType InputType
-		{
-			get { return _inputType; }
-			set { _inputType = value; }
-		}
+		public NumEditType InputType { get; set; } = NumEditType.Integer;
 
 		/// <summary>Width is the minimum, Height the maximum; (-1,-1) means no limit.</summary>
-		public Size SetRange
-		{
-			get { return _range; }
-			set { _range = value; }
-		}
+		public Size SetRange { get; set; } = new Size(-1, -1);
 
 		private bool HasRange
 		{
-			get { return !(_range.Width == -1 && _range.Height == -1); }
+			get { return !(SetRange.Width == -1 && SetRange.Height == -1); }
 		}
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
@@ -41,8 +30,8 @@ namespace IxveMex.UtilityLibrary.WinControls
 			if (!Char.IsControl(c) && !Char.IsDigit(c))
 			{
 				string dec = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-				bool minus = c == '-' && SelectionStart == 0 && Text.IndexOf('-') < 0 && (!HasRange || _range.Width < 0);
-				bool point = _inputType == NumEditType.Double && dec.IndexOf(c) >= 0 && Text.IndexOf(dec) < 0;
+				bool minus = c == '-' && SelectionStart == 0 && Text.IndexOf('-') < 0 && (!HasRange || SetRange.Width < 0);
+				bool point = InputType == NumEditType.Double && dec.IndexOf(c) >= 0 && Text.IndexOf(dec) < 0;
 				if (!minus && !point)
 					e.Handled = true;
 			}
@@ -61,10 +50,10 @@ namespace IxveMex.UtilityLibrary.WinControls
 				return;
 			double v;
 			if (!Double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
-				v = _range.Width;
-			else if (v >= _range.Width && v <= _range.Height)
+				v = SetRange.Width;
+			else if (v >= SetRange.Width && v <= SetRange.Height)
 				return;
-			v = Math.Max(_range.Width, Math.Min(_range.Height, v));
+			v = Math.Max(SetRange.Width, Math.Min(SetRange.Height, v));
 			Text = v.ToString(CultureInfo.CurrentCulture);
 		}
 	}

@@ -17,26 +17,14 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 	public class OutlookBarItem
 	{
-		private string _text;
-		private int _imageIndex;
-
 		public OutlookBarItem(string text, int imageIndex)
 		{
-			_text = text;
-			_imageIndex = imageIndex;
+			Text = text;
+			ImageIndex = imageIndex;
 		}
 
-		public string Text
-		{
-			get { return _text; }
-			set { _text = value; }
-		}
-
-		public int ImageIndex
-		{
-			get { return _imageIndex; }
-			set { _imageIndex = value; }
-		}
+		public string Text { get; set; }
+		public int ImageIndex { get; set; }
 	}
 
 	public class OutlookBarItemCollection : CollectionBase
@@ -65,33 +53,20 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 	public class OutlookBarBand
 	{
-		private string _text;
-		private OutlookBarItemCollection _items;
 		internal OutlookBar Owner;
 
 		public OutlookBarBand(string text)
 		{
-			_text = text;
-			_items = new OutlookBarItemCollection(this);
-			Background = Color.Empty;
-			TextColor = Color.Empty;
+			Text = text;
+			Items = new OutlookBarItemCollection(this);
 		}
 
-		public string Text
-		{
-			get { return _text; }
-			set { _text = value; Changed(); }
-		}
-
+		public string Text { get; private set; }
 		public ImageList SmallImageList { get; set; }
 		public ImageList LargeImageList { get; set; }
 		public Color Background { get; set; }
 		public Color TextColor { get; set; }
-
-		public OutlookBarItemCollection Items
-		{
-			get { return _items; }
-		}
+		public OutlookBarItemCollection Items { get; private set; }
 
 		internal void Changed()
 		{
@@ -146,7 +121,6 @@ namespace IxveMex.UtilityLibrary.WinControls
 	/// </summary>
 	public class OutlookBar : Panel
 	{
-		private OutlookBarBandCollection _bands;
 		private int _currentBand = 0;
 		private ArrayList _headers = new ArrayList();
 		private Panel _itemPanel = new Panel();
@@ -155,7 +129,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 		public OutlookBar()
 		{
-			_bands = new OutlookBarBandCollection(this);
+			Bands = new OutlookBarBandCollection(this);
 			_itemPanel.AutoScroll = true;
 			Controls.Add(_itemPanel);
 			BorderType = BorderType.SOLID_WHITE;
@@ -176,14 +150,11 @@ namespace IxveMex.UtilityLibrary.WinControls
 			set { _itemPanel.BackgroundImage = value; }
 		}
 
-		public OutlookBarBandCollection Bands
-		{
-			get { return _bands; }
-		}
+		public OutlookBarBandCollection Bands { get; private set; }
 
 		public void SetCurrentBand(int index)
 		{
-			if (index < 0 || index >= _bands.Count)
+			if (index < 0 || index >= Bands.Count)
 				return;
 			_currentBand = index;
 			Rebuild();
@@ -204,20 +175,20 @@ namespace IxveMex.UtilityLibrary.WinControls
 			_itemPanel.Controls.Clear();
 			foreach (Control c in old)
 				c.Dispose();
-			if (_currentBand >= _bands.Count)
+			if (_currentBand >= Bands.Count)
 				_currentBand = 0;
 
-			for (int i = 0; i < _bands.Count; i++)
+			for (int i = 0; i < Bands.Count; i++)
 			{
-				BandHeader header = new BandHeader(this, _bands[i].Text);
+				BandHeader header = new BandHeader(this, Bands[i].Text);
 				header.Tag = i;
 				header.Click += new EventHandler(OnHeaderClick);
 				Controls.Add(header);
 				_headers.Add(header);
 			}
-			if (_currentBand < _bands.Count)
+			if (_currentBand < Bands.Count)
 			{
-				OutlookBarBand band = _bands[_currentBand];
+				OutlookBarBand band = Bands[_currentBand];
 				_itemPanel.BackColor = band.Background.IsEmpty ? BackColor : band.Background;
 				foreach (OutlookBarItem item in band.Items)
 				{
@@ -259,8 +230,8 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 		private void OnItemButtonClick(object sender, EventArgs e)
 		{
-			if (ItemClicked != null && _currentBand < _bands.Count)
-				ItemClicked(_bands[_currentBand], (OutlookBarItem)((Control)sender).Tag);
+			if (ItemClicked != null && _currentBand < Bands.Count)
+				ItemClicked(Bands[_currentBand], (OutlookBarItem)((Control)sender).Tag);
 		}
 
 		protected override void OnLayout(LayoutEventArgs e)
