@@ -1344,7 +1344,7 @@ namespace IxveMex.eADMIT.Editors_v3
 		/// </summary>
 		public void LoadUsersFromXML(XmlTextReader xReader, CTransmitData.TransmitStruct tStruct)
 		{
-			Hashtable known = new Hashtable();
+			Hashtable known = new Hashtable(new CaseInsensitiveHashCodeProvider(), new CaseInsensitiveComparer());
 			try
 			{
 				foreach (WmUser wmu in _LASS.getUsers())
@@ -1359,6 +1359,8 @@ namespace IxveMex.eADMIT.Editors_v3
 			Hashtable groups = GetGroupsHT();
 			// Server name in the file to this server's record, or null when it is not imported.
 			Hashtable targets = new Hashtable();
+			// This server's record name to the user ids it already has.
+			Hashtable members = new Hashtable();
 
 			int count = 0;
 			while (xReader.NodeType != XmlNodeType.EndElement)
@@ -1396,7 +1398,7 @@ namespace IxveMex.eADMIT.Editors_v3
 					{
 						CWmServer server = GetImportServer(wmud.server, tStruct, targets);
 						if (server != null)
-							ImportUserData(user, server, wmud, roles, groups);
+							ImportUserData(user, server, wmud, roles, groups, members);
 					}
 					catch (Exception ex)
 					{
@@ -1429,22 +1431,21 @@ namespace IxveMex.eADMIT.Editors_v3
 		}
 
 		/// <summary>
-		/// Adds the user to the server with the roles and groups of the file entry. Roles and
-		/// groups are looked up here by name; a name this server lacks is still sent, so the
-		/// server's error reaches the log.
+		/// Adds the user to the server with the roles and groups of the file entry, the default
+		/// group going with the account. Roles and groups are looked up here by name; a name this
+		/// server lacks is still sent, so the server's error reaches the log.
 		/// </summary>
-		private void ImportUserData(CUser user, CWmServer server, WmUserData wmud, Hashtable roles, Hashtable groups)
+		private void ImportUserData(CUser user, CWmServer server, WmUserData wmud, Hashtable roles, Hashtable groups, Hashtable members)
 		{
-			WmUserData current = null;
-			try
+			Hashtable serverUsers = members[server.Name] as Hashtable;
+			if (serverUsers == null)
 			{
-				current = _LASS.getUserDataByServer(user.WMU, server.WMS);
+				serverUsers = new Hashtable(new CaseInsensitiveHashCodeProvider(), new CaseInsensitiveComparer());
+				foreach (WmUser wmu in _LASS.getUsersByServer(server.WMS))
+					serverUsers[wmu.userId] = wmu;
+				members[server.Name] = serverUsers;
 			}
-			catch
-			{
-				// Not a member of this server yet.
-			}
-			if (current != null)
+			if (serverUsers.ContainsKey(user.Name))
 			{
 				OnProgressStatus(new CTransmitProgressEventArgs(this, TITLE_IMPORT, "Import User Accounts",
 					"User: " + user.Name + " - already exists on server " + server.Name, 0, 0));
@@ -1461,6 +1462,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			WmRole firstRole = (roleNames.Length > 0) ? ImportRole(roleNames[0], roles) : null;
 			WmGroup firstGroup = (defaultGroup != null && defaultGroup.Length > 0) ? ImportGroup(defaultGroup, groups) : null;
 			_LASS.createServerUserAssociation(server.WMS, user.WMU, firstRole, firstGroup);
+			serverUsers[user.Name] = user.WMU;
 
 			for (int i = 1; i < roleNames.Length; i++)
 			{
@@ -1488,9 +1490,6 @@ namespace IxveMex.eADMIT.Editors_v3
 					OnTransmitError(new CTransmitErrorEventArgs(ex, "LoadUsersFromXML"));
 				}
 			}
-
-			if (firstGroup != null)
-				_LASS.updateDefaultGroup(user.WMU, server.WMS, firstGroup);
 		}
 
 		private WmRole ImportRole(string roleName, Hashtable roles)

@@ -106,6 +106,9 @@ namespace IxveMex.eADMIT.Editors_v3
 		public void ShowMessage(string caption, string text)
 		{
 			_messageResponse = Constants.MessageResponse.Cancel;
+			// A box shown again starts on its default button, not on the one last chosen.
+			if (this.AcceptButton != null)
+				this.ActiveControl = (Control)this.AcceptButton;
 			this.Text = caption;
 			lblMessage.Text = text;
 
