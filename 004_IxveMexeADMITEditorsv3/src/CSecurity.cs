@@ -1532,14 +1532,41 @@ namespace IxveMex.eADMIT.Editors_v3
 		#endregion
 
 		#region Protected Methods
+		/// <summary>
+		/// Every CTransmitData made in a session stays subscribed, and the progress window of a
+		/// finished transfer is closed. Each handler is therefore called on its own, so a failing
+		/// one neither stops the transfer nor keeps the current transfer's handler from hearing.
+		/// </summary>
 		protected void OnTransmitError(CTransmitErrorEventArgs e)
 		{
-			if (TransmitError != null) TransmitError(this, e);
+			if (TransmitError == null) return;
+			foreach (TransmitErrorHandler handler in TransmitError.GetInvocationList())
+			{
+				try
+				{
+					handler(this, e);
+				}
+				catch (Exception ex)
+				{
+					CDiagnostics.WriteLine("OnTransmitError", ex.Message, CDiagnostics.DiagnosticLevel.Warning);
+				}
+			}
 		}
 
 		protected void OnProgressStatus(CTransmitProgressEventArgs e)
 		{
-			if (ProgressStatus != null) ProgressStatus(this, e);
+			if (ProgressStatus == null) return;
+			foreach (ProgressStatusHandler handler in ProgressStatus.GetInvocationList())
+			{
+				try
+				{
+					handler(this, e);
+				}
+				catch (Exception ex)
+				{
+					CDiagnostics.WriteLine("OnProgressStatus", ex.Message, CDiagnostics.DiagnosticLevel.Warning);
+				}
+			}
 		}
 
 		/// <summary>
