@@ -364,9 +364,9 @@ namespace EAdmitServer.Services
 
         static void CheckBlackout(int start, int end)
         {
-            // Blackout windows are minutes of the day, 0..1440; 0..0 means none.
-            if (start < 0 || end < 0 || start > 1440 || end > 1440)
-                throw new ServerFault("AgentDataSource.blackout", "Blackout times must be minutes of the day (0 to 1440), got {0} to {1}", start, end);
+            // Blackout windows are seconds of the day, 0..86399 (the client's CDSAgent); 0..0 means none.
+            if (start < 0 || end < 0 || start >= 86400 || end >= 86400)
+                throw new ServerFault("AgentDataSource.blackout", "Blackout times must be seconds of the day (0 to 86399), got {0} to {1}", start, end);
         }
 
         /// <summary>

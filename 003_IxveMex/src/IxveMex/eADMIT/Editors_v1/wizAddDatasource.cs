@@ -527,28 +527,28 @@ namespace IxveMex.eADMIT.Editors_v3 {
 				// page.
 				for (int i = 1; i < lvDatasources.SelectedItems.Count; i++) {
 					WizardPage page = new WizardPage();
-					wPageDSProperties.AccessibleDescription = _rm.GetString("wPageDSProperties.AccessibleDescription");
-					wPageDSProperties.AccessibleName = _rm.GetString("wPageDSProperties.AccessibleName");
-					wPageDSProperties.Anchor = (AnchorStyles)_rm.GetObject("wPageDSProperties.Anchor");
-					wPageDSProperties.AutoScroll = (bool)_rm.GetObject("wPageDSProperties.AutoScroll");
-					wPageDSProperties.AutoScrollMargin = (Size)_rm.GetObject("wPageDSProperties.AutoScrollMargin");
-					wPageDSProperties.AutoScrollMinSize = (Size)_rm.GetObject("wPageDSProperties.AutoScrollMinSize");
-					wPageDSProperties.BackgroundImage = (Image)_rm.GetObject("wPageDSProperties.BackgroundImage");
-					wPageDSProperties.CaptionTitle = _rm.GetString("wPageDSProperties.CaptionTitle");
-					wPageDSProperties.Dock = (DockStyle)_rm.GetObject("wPageDSProperties.Dock");
-					wPageDSProperties.Enabled = (bool)_rm.GetObject("wPageDSProperties.Enabled");
-					wPageDSProperties.Font = (Font)_rm.GetObject("wPageDSProperties.Font");
-					wPageDSProperties.FullPage = false;
-					wPageDSProperties.ImeMode = (ImeMode)_rm.GetObject("wPageDSProperties.ImeMode");
-					wPageDSProperties.Location = (Point)_rm.GetObject("wPageDSProperties.Location");
-                    wPageDSProperties.Name = "wPageDSProperties" + i;
-					wPageDSProperties.RightToLeft = (RightToLeft)_rm.GetObject("wPageDSProperties.RightToLeft");
-					wPageDSProperties.Selected = false;
-					wPageDSProperties.Size = (Size)_rm.GetObject("wPageDSProperties.Size");
-					wPageDSProperties.SubTitle = _rm.GetString("wPageDSProperties.SubTitle");
-					wPageDSProperties.Text = _rm.GetString("wPageDSProperties.Text");
-					wPageDSProperties.Title = _rm.GetString("wPageDSProperties.Title");
-					wPageDSProperties.Visible = (bool)_rm.GetObject("wPageDSProperties.Visible");
+					page.AccessibleDescription = _rm.GetString("wPageDSProperties.AccessibleDescription");
+					page.AccessibleName = _rm.GetString("wPageDSProperties.AccessibleName");
+					page.Anchor = (AnchorStyles)_rm.GetObject("wPageDSProperties.Anchor");
+					page.AutoScroll = (bool)_rm.GetObject("wPageDSProperties.AutoScroll");
+					page.AutoScrollMargin = (Size)_rm.GetObject("wPageDSProperties.AutoScrollMargin");
+					page.AutoScrollMinSize = (Size)_rm.GetObject("wPageDSProperties.AutoScrollMinSize");
+					page.BackgroundImage = (Image)_rm.GetObject("wPageDSProperties.BackgroundImage");
+					page.CaptionTitle = _rm.GetString("wPageDSProperties.CaptionTitle");
+					page.Dock = (DockStyle)_rm.GetObject("wPageDSProperties.Dock");
+					page.Enabled = (bool)_rm.GetObject("wPageDSProperties.Enabled");
+					page.Font = (Font)_rm.GetObject("wPageDSProperties.Font");
+					page.FullPage = false;
+					page.ImeMode = (ImeMode)_rm.GetObject("wPageDSProperties.ImeMode");
+					page.Location = (Point)_rm.GetObject("wPageDSProperties.Location");
+                    page.Name = "wPageDSProperties" + i;
+					page.RightToLeft = (RightToLeft)_rm.GetObject("wPageDSProperties.RightToLeft");
+					page.Selected = false;
+					page.Size = (Size)_rm.GetObject("wPageDSProperties.Size");
+					page.SubTitle = _rm.GetString("wPageDSProperties.SubTitle");
+					page.Text = _rm.GetString("wPageDSProperties.Text");
+					page.Title = _rm.GetString("wPageDSProperties.Title");
+					page.Visible = (bool)_rm.GetObject("wPageDSProperties.Visible");
 					wizardControl.WizardPages.Add(page);
                 }
 			} else {
@@ -586,6 +586,7 @@ namespace IxveMex.eADMIT.Editors_v3 {
 				wp.Controls.Add(chkEnabled);
 				wp.Controls.Add(lblDatasource);
                 wp.Controls.Add(numMaxFetchHours);
+                wp.Controls.Add(label1);
 
                 wp.SubTitle = string.Format(Messages.GetString(_className, "wPageDSProperties.SubTitle2"), 
 					txtDatasource.Text);
