@@ -1,20 +1,27 @@
 #!/usr/bin/env python3
-# resxgen: writes the .resx table of a WinForms form from its designer code.
+# resxgen: the run-time resources of the build, generated from the code.
 #
-# Run from the repository root:   python3 tools/resxgen/resxgen.py            (all forms in FORMS)
-#                                 python3 tools/resxgen/resxgen.py frmLogin   (one form, by class)
-#                                 python3 tools/resxgen/resxgen.py --dump frmMain  (print the control tree)
-# A new form: add a line to FORMS below (class, namespace, source files, output .resx) and, if the
-# generic layout is not good enough, a few hints in tools/resxgen/hints.json (see its top).
+# Run from the repository root (python3, no packages needed):
+#   python3 tools/resxgen/resxgen.py              every form table, Messages, placeholder art, Resources.props
+#   python3 tools/resxgen/resxgen.py frmLogin     one form's .resx (by class name as typeof spells it)
+#   python3 tools/resxgen/resxgen.py --messages   only Messages.resx (texts in messages.tsv), with its checks
+#   python3 tools/resxgen/resxgen.py --props      only the three Resources.props
+#   python3 tools/resxgen/resxgen.py --art        only the placeholder .ico files
+#   python3 tools/resxgen/resxgen.py --dump frmMain   print a form's control tree (to write hints)
+# A new form: add a line to FORMS (class, namespace, source files, output .resx), run the tool; if
+# the generic layout is not good enough, add hints in tools/resxgen/hints.json (keys listed there).
+# Lines starting "check:" report a key the code unboxes that got no value, or a Messages key that
+# is missing or whose {n} placeholders do not match the String.Format arguments of its call site.
 #
-# What it does: reads every `X.GetObject("key")` (with the cast type), `X.GetString("key")` and
-# `X.ApplyResources(ctl, "name")` of the form's ResourceManager, the control types from
-# `this.c = new T()`, and the parent/child links (Controls.Add/AddRange, Buttons, Columns, Panels,
-# MenuItems, WizardPages). It then writes every key the code unboxes (bool, int, char, Size, Point,
-# enums, LinkArea, Items strings) with a sane non-default value, short English texts made from the
-# control names, and a plain layout: toolbars/menus/status bars docked, the main list/tree/grid
-# filling, labels and fields on a two-column grid, buttons at the bottom right, wizard pages filling.
-# Images, icons, fonts and ImageListStreamers are left out (the ResourceManager returns null).
+# What a form table gets: the tool reads every `X.GetObject("key")` with its cast type,
+# `X.GetString("key")` and `X.ApplyResources(ctl, "name")` of the form's ResourceManager, the
+# control types from `this.c = new T()` and the parent/child links of InitializeComponent
+# (Controls.Add/AddRange, Buttons, Columns, Panels, MenuItems, WizardPages). It writes every key
+# the code unboxes (bool, int, char, Size, Point, enums, LinkArea, combo Items strings) with a sane
+# value, short English texts made from the control names (or hints.json), and a plain layout:
+# toolbars/menus/status bars docked, the main list/tree/grid filling, labels and fields on a
+# two-column grid, buttons bottom-right, wizard pages filling. Images, icons, fonts and
+# ImageListStreamers are left out (the ResourceManager returns null for them).
 import json
 import os
 import re
@@ -62,7 +69,6 @@ class Ctl(object):
         self.children = []      # Controls, in the order added
         self.subs = []          # Buttons / Columns / Panels / MenuItems / WizardPages / TabPages
         self.props = {}         # prop -> cast type ('string' for GetString)
-        self.code = {}          # prop -> literal set in code (e.g. Multiline = true)
 
     @property
     def short(self):
@@ -107,7 +113,7 @@ def parse(cls, files):
         addkey(m.group(1), 'string')
     applied = {}
     for m in re.finditer(rv + r'\.ApplyResources\(\s*(?:this\.)?(\w+)\s*,\s*"([^"]+)"\s*\)', text):
-        applied[m.group(2)] = m.group(1)
+        applied[m.group(2)] = True
 
     # the control tree comes from InitializeComponent only (other methods add controls at run time)
     body = ''
@@ -165,12 +171,6 @@ def parse(cls, files):
     if 'wizardControl' in ctls and ctls['wizardControl'].parent is None:
         link('this', ['wizardControl'])
         ctls['wizardControl'].type = ctls['wizardControl'].type or 'Crownwood.DotNetMagic.Controls.WizardControl'
-    # properties set in code
-    for m in re.finditer(r'this\.(\w+)\.(\w+)\s*=\s*(true|false|-?\d+|System\.Windows\.Forms\.[\w.]+|"[^"]*")\s*;', text):
-        if m.group(1) in ctls:
-            ctls[m.group(1)].code[m.group(2)] = m.group(3)
-    for m in re.finditer(r'\n\s*this\.(\w+)\s*=\s*(true|false|System\.Windows\.Forms\.[\w.]+)\s*;', text):
-        ctls['$this'].code[m.group(1)] = m.group(2)
     # keys -> owners
     for k in order:
         owner, _, prop = k.partition('.')
@@ -180,7 +180,7 @@ def parse(cls, files):
         c.props[prop] = keys[k]
     # ComponentResourceManager.ApplyResources(ctl, "name") sets whatever "name.Prop" the table holds:
     # give each such control the layout keys and, where it shows one, a Text
-    for name, field in applied.items():
+    for name in applied:
         c = ctl(name)
         for prop, t in (('Dock', 'System.Windows.Forms.DockStyle'), ('Anchor', 'System.Windows.Forms.AnchorStyles'),
                         ('Location', 'System.Drawing.Point'), ('Size', 'System.Drawing.Size'), ('TabIndex', 'int'),
@@ -202,7 +202,6 @@ BIG = {'ListView', 'ListViewEx', 'TreeListView', 'TreeView', 'DataGrid', 'SBData
        'RichTextBox'}
 FIELDS = {'TextBox', 'ComboBox', 'NumericUpDown', 'NumericTextBox', 'TreeCombo', 'eFieldCombo',
           'DateTimePicker', 'ProgressBar', 'LinkLabel', 'PictureBox'}
-CONTAINERS = {'Panel', 'GroupBox', 'TabPage', 'WizardPage', 'TabControl', 'WizardControl', 'UserControl'}
 NAME_PREFIXES = ['stpanel', 'wPage', 'wtab', 'tbb_', 'tbb', 'tabs', 'tab', 'dllb', 'dlb', 'wpg', 'wp', 'lbl', 'txt',
                  'cmd', 'btn', 'chk', 'opt', 'rad', 'cbo', 'cmb', 'grp', 'mnu', 'col', 'pnl', 'tlv', 'lv', 'tv',
                  'num', 'nud', 'pb', 'link', 'prog', 'co', 'l']
@@ -329,9 +328,16 @@ def mnemonics(items, texts):
             texts[c.name] = tx[:pos] + '&' + tx[pos:]
 
 
+# Form.AutoScaleBaseSize. Mono's own base size for its default font (DejaVu Sans 8.25pt) is 6, 13,
+# so with 6, 13 forms keep their designed pixel sizes; with the Windows value 5, 13 Mono widens
+# every form and control by 28% when the form loads, and forms that restore a saved size in their
+# constructor (CPreferences.LoadFormSize) then grow by 28% each time they are opened.
+AUTOSCALE_BASE = '6, 13'
+
+
 def textw(s, bold=False):
-    """Design-time width of a one-line text (Mono draws 8.25pt text a little wider than Windows)."""
-    return int(len(s or '') * (7 if bold else 6)) + 8
+    """Width in pixels of a one-line text in Mono's default font."""
+    return int(len(s or '') * (8 if bold else 7)) + 10
 
 
 # ---------------------------------------------------------------------------------------------
@@ -402,13 +408,6 @@ class Layout(object):
         if v is not None:
             return v == 'True'
         return bool(re.search(r'VersionInfo|Comment|Notes', c.name))
-
-    def kids(self, c):
-        out = []
-        for k in c.children + [s for s in c.subs if s.short in ('WizardPage', 'TabPage')]:
-            if k not in out:
-                out.append(k)
-        return out
 
     # -- a container
     def lay(self, c, w, h):
@@ -794,7 +793,7 @@ SKIP_TYPES = {'System.Drawing.Image', 'System.Drawing.Icon', 'System.Drawing.Fon
               'System.Windows.Forms.ImageListStreamer', 'object', 'System.Windows.Forms.ListViewItem'}
 
 
-def value_for(c, prop, t, L, form_kind):
+def value_for(c, prop, t, L):
     """Value (as resx text) for key c.name + '.' + prop of cast type t, or None to leave it out."""
     n, s = c.name, c.short
     last = prop.split('.')[-1]
@@ -839,7 +838,7 @@ def value_for(c, prop, t, L, form_kind):
             return None
         return '%d, %d' % tuple(L.natural(c))
     if last == 'AutoScaleBaseSize':
-        return '5, 13'
+        return AUTOSCALE_BASE
     if last in ('AutoScrollMargin', 'AutoScrollMinSize', 'MaximumSize', 'MinimumSize'):
         if last == 'MinimumSize' and n == '$this' and L.h.get('min_size'):
             return '%d, %d' % tuple(L.h['min_size'])
@@ -933,7 +932,7 @@ def build(cls, files):
     for c in ctls.values():
         if c.subs and c.subs[0].short == 'MenuItem':
             mnemonics(c.subs, L.texts)
-    client = hints.get('client') or ([560, 420] if kind == 'wizard' else [640, 480])
+    client = hints.get('client') or ([600, 440] if kind == 'wizard' else [640, 480])
     w, h = client
     L.box['$this'] = [0, 0, w, h]
     L.lay(root, w, h)
@@ -948,15 +947,15 @@ def build(cls, files):
             continue
         c = ctls[owner]
         t = full_type(keys[k])
-        if t == 'string':
-            v = value_for(c, prop, t, L, kind)
-        elif prop.startswith('Items') and c.short in ('ComboBox', 'ListBox'):
+        if re.match(r'Items\d*$', prop) and c.short in ('ComboBox', 'ListBox'):
             items = hints.get('items', {}).get(owner, [])
             i = int(prop[5:] or 0)
             v = items[i] if i < len(items) else 'Item %d' % (i + 1)
             t = 'string'
+        elif t == 'string':
+            v = value_for(c, prop, t, L)
         else:
-            v = value_for(c, prop, t, L, kind)
+            v = value_for(c, prop, t, L)
         if k in hints.get('values', {}):
             v = hints['values'][k]
         if k in GLOBAL_VALUES:
@@ -966,6 +965,12 @@ def build(cls, files):
         if k == '$this.ClientSize':
             v = '%d, %d' % (w, h)
         out.append((k, t, v))
+    # every key the code unboxes must be in the table (a null would throw in InitializeComponent)
+    have = set(k for k, _, _ in out)
+    for k in order:
+        t = full_type(keys[k])
+        if '.' in k and t not in SKIP_TYPES and t != 'string' and k not in have:
+            print('  check: %s: no value for %s (%s)' % (cls, k, t))
     return out, L, ctls
 
 
@@ -991,15 +996,6 @@ def write_resx(path, entries):
         os.makedirs(d)
     with open(path, 'w', encoding='utf-8', newline='\n') as f:
         f.write('\n'.join(lines) + '\n')
-
-
-def tree_json(ctls):
-    """The control tree, for the preview tool."""
-    out = {}
-    for c in ctls.values():
-        out[c.name] = {'type': c.short, 'parent': c.parent.name if c.parent else None,
-                       'children': [k.name for k in c.children], 'subs': [k.name for k in c.subs], 'code': c.code}
-    return out
 
 
 # ---------------------------------------------------------------------------------------------
@@ -1221,13 +1217,11 @@ def main(argv):
         write_props()
         return
     dump_only = '--dump' in argv
-    tree = '--tree' in argv
     names = [a for a in argv if not a.startswith('--')]
     if dump_only:
         for c in names:
             dump(c)
         return
-    trees = {}
     for cls, ns, files, out in FORMS:
         if names and cls not in names:
             continue
@@ -1237,17 +1231,12 @@ def main(argv):
         else:
             entries, L, ctls = build(cls, files)
         write_resx(os.path.join(ROOT, out), entries)
-        trees[cls] = tree_json(ctls) if ctls else {}
         print('%-28s %4d keys -> %s' % (cls, len(entries), out))
     if not names:
         write_messages()
         write_art()
         write_props()
-    if tree:    # for a preview tool outside the repo
-        tp = os.path.join('/tmp', 'resxgen-tree.json')
-        old = json.load(open(tp)) if os.path.exists(tp) else {}
-        old.update(trees)
-        json.dump(old, open(tp, 'w'), indent=1)
+
 
 
 # ---------------------------------------------------------------------------------------------
