@@ -30,6 +30,10 @@ namespace IxveMex.eADMIT.Editors_v3
 			_eServer = server;
 			_type = type;
 			_className = this.GetType().Name;
+			// The setters create the folders; the export folder is the one chosen in Options.
+			TransmitBase.ExportLogPath = TransmitBase.ExportLogPath;
+			TransmitBase.ImportLogPath = TransmitBase.ImportLogPath;
+			TransmitBase.ExportDataPath = CPreferences.DefaultExportFolder;
 			InitializeComponent();
 			this.Icon = Constants.APP_ICON;
 		}

@@ -276,7 +276,7 @@ namespace IxveMex.eADMIT.Common
                     optOutputBoth.Checked = true;
                     break;    
             }
-            chkDiagErrorMessages.Checked = true;
+            chkDiagErrorMessages.Checked = CPreferences.ShowErrorsAsMsgBox;
         }
 
         private void SaveDiagnostics()
@@ -293,7 +293,7 @@ namespace IxveMex.eADMIT.Common
             else if (optOutputFile.Checked) { CDiagnostics.Output = CDiagnostics.DiagnosticOutput.File; }
             else if (optOutputBoth.Checked) { CDiagnostics.Output = CDiagnostics.DiagnosticOutput.Both; }
 
-            CPreferences.ShowErrorsAsMsgBox = true;
+            CPreferences.ShowErrorsAsMsgBox = chkDiagErrorMessages.Checked;
 
             CPreferences.DefaultExportFolder = lblDefaultExportFolder.Text;
      

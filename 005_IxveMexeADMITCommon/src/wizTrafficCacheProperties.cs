@@ -78,10 +78,6 @@ namespace IxveMex.eADMIT.Common
 			// GetType() gives the runtime type, so a derived wizard reports its own name rather
 			// than this class's.
 			_className = GetType().Name;
-		    // Opening the wizard switches the shared preference so errors are shown in message
-		    // boxes. Nothing in this class sets it back on close or dispose, so it stays on for
-		    // the rest of the process.
-		    CPreferences.ShowErrorsAsMsgBox = true;
             // Also set after InitializeComponent, so this profile wins over any designer value.
             wizardControl.Profile = Crownwood.DotNetMagic.Controls.Profiles.Controlled;
         }

@@ -343,7 +343,7 @@ namespace EAdmitServer.Services
             };
             return new WmInstanceSchema
             {
-                entity = new WmApiEntity { entityName = e.entityName },
+                entity = e,
                 keyFields = fields.Where(f => f.keyOrdinal > 0).OrderBy(f => f.keyOrdinal).Select(plain).ToArray(),
                 localFields = fields.Where(f => f.keyOrdinal <= 0 && f.local && f.enabled).Select(plain).ToArray(),
                 remoteFields = fields.Where(f => f.keyOrdinal <= 0 && !f.local && f.enabled).Select(plain).ToArray(),
