@@ -813,7 +813,9 @@ def value_for(c, prop, t, L):
             return 'Bottom'
         return L.dock.get(n, 'None')
     if last == 'Anchor':
-        return 'Top, Left' if n in L.dock or sub else L.anchor.get(n, 'Top, Left')
+        if n in L.dock or sub:
+            return 'Top, Left'
+        return L.h.get('anchor', {}).get(n) or L.anchor.get(n, 'Top, Left')
     if last == 'Location':
         if sub == 'HeaderPanel':
             return '0, 0'
@@ -1065,21 +1067,62 @@ def _args(t, i):
     return out
 
 
+def message_constants():
+    """Messages.NAME -> its value (public const string NAME = "value"; in Messages.cs)."""
+    t = strip_comments(open(os.path.join(ROOT, CODE_DIRS[1], 'Messages.cs'), encoding='utf-8').read())
+    return dict(re.findall(r'const\s+string\s+(\w+)\s*=\s*"([^"]*)"', t))
+
+
+def file_category(t):
+    """The category a file's `_className` holds: typeof(X).Name gives X, GetType().Name the
+    first class the file declares (None when the file sets no _className)."""
+    m = re.search(r'_className\s*=\s*typeof\s*\(\s*(\w+)\s*\)\s*\.\s*Name', t)
+    if m:
+        return m.group(1)
+    if re.search(r'_className\s*=\s*(?:this\s*\.\s*)?GetType\s*\(\s*\)\s*\.\s*Name', t):
+        c = re.search(r'\bclass\s+(\w+)', t)
+        return c.group(1) if c else None
+    return None
+
+
 def check_messages(msgs):
-    """Every literal Messages.GetString(cat, "id") of the built code has a key, and every
-    String.Format over one gets a template with exactly as many {n} as it passes arguments."""
+    """Every Messages.GetString(cat, "id") or (cat, Messages.CONST) of the built code has a key,
+    every Messages.CONST the code hands to its own wrapper (frmSearch.GetText) has one under the
+    file's _className, and every String.Format over one gets a template with exactly as many {n}
+    as it passes arguments."""
     have = dict(msgs)
+    consts = message_constants()
     problems = []
     for f in built_files():
+        if os.path.basename(f) == 'Messages.cs':
+            continue
         t = strip_comments(open(f, encoding='utf-8', errors='replace').read())
         stem_ = os.path.basename(f).split('.')[0]
+        cat = file_category(t)
+        for m in re.finditer(r'\bMessages\s*\.\s*([A-Z][A-Z0-9_]+)\b', t):
+            k = '%s.%s' % (cat or stem_, consts.get(m.group(1), '?'))
+            if m.group(1) not in consts:
+                problems.append('%s: Messages.%s is not a constant of Messages.cs' % (os.path.relpath(f, ROOT), m.group(1)))
+            elif k not in have:
+                problems.append('%s: no key "%s" (Messages.%s)' % (os.path.relpath(f, ROOT), k, m.group(1)))
         for m in re.finditer(r'Messages\s*\.\s*GetString\s*\(', t):
             a = _args(t, m.end() - 1)
-            if len(a) != 2 or not re.match(r'^"[^"]*"$', a[1]):
+            if len(a) != 2:
                 continue
-            mid = a[1].strip('"')
-            cands = [k for k in have if k == '.' + mid or k.endswith('.' + mid) and k[:-len(mid) - 1].count('.') == 0]
-            if re.match(r'^"[^"]*"$', a[0]):
+            cm = re.match(r'^Messages\s*\.\s*([A-Z][A-Z0-9_]+)$', a[1])
+            if cm and cm.group(1) in consts and cat and a[0] in ('_className', 'this._className'):
+                cands = [k for k in [cat + '.' + consts[cm.group(1)]] if k in have]
+                if not cands:
+                    continue    # reported above
+                mid = consts[cm.group(1)]
+            elif not re.match(r'^"[^"]*"$', a[1]):
+                continue
+            else:
+                mid = a[1].strip('"')
+                cands = [k for k in have if k == '.' + mid or k.endswith('.' + mid) and k[:-len(mid) - 1].count('.') == 0]
+            if cm:
+                pass
+            elif re.match(r'^"[^"]*"$', a[0]):
                 cands = [k for k in cands if k == a[0].strip('"') + '.' + mid]
             elif len(cands) > 1:
                 narrowed = [k for k in cands if k.split('.')[0].lower() in (stem_.lower(), 'frmlogin', 'frmsecurity')]
@@ -1248,7 +1291,7 @@ def dump(cls):
 
     def show(c, ind):
         print('  ' * ind + '%s : %s  %s%s' % (c.name, c.short, ' '.join(sorted(p for p in c.props if p in ('Dock', 'Location', 'Size', 'Text', 'ClientSize', 'Anchor'))),
-                                            ('  code:' + str(c.code)) if c.code else ''))
+                                            ('  code:' + str(c.code)) if getattr(c, 'code', None) else ''))
         for s in c.subs:
             print('  ' * ind + '  [sub] %s : %s %s' % (s.name, s.short, 'Text' in s.props and 'T' or ''))
             for s2 in s.subs:
