@@ -768,15 +768,17 @@ namespace IxveMex.eADMIT.Editors_v3
 		}
 
 		/// <summary>
-		/// Creates the user record for an LDAP user first, then adds it to the server as AddUser
-		/// does.
+		/// Creates the user record for an LDAP user first (unless it has one already: the
+		/// enterprise-servers editor calls this right after AddUser for the same user), then adds
+		/// it to the server as AddUser does.
 		/// </summary>
 		public void AddInetUser(CWmServer server, CUser user, CRole defaultRole, CGroup defaultGroup)
 		{
 			_lastEMSS_Error = null;
 			try
 			{
-				_LASS.addUser(user.WMU);
+				if (_LASS.getUserForInetUser(user.WMIU) == null)
+					_LASS.addUser(user.WMU);
 				_LASS.createServerUserAssociation(server.WMS, user.WMU, defaultRole.WMR, defaultGroup.WMG);
 			}
 			catch (Exception ex)

@@ -367,6 +367,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			this.lvUpper.View = System.Windows.Forms.View.Details;
 			this.lvUpper.Visible = ((bool)(resources.GetObject("lvUpper.Visible")));
 			this.lvUpper.SelectedIndexChanged += new System.EventHandler(this.lvUpper_SelectedIndexChanged);
+			this.lvUpper.DoubleClick += new System.EventHandler(this.lvUpper_DoubleClick);
 			// 
 			// tabsUpper
 			// 

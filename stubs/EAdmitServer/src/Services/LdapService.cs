@@ -147,6 +147,9 @@ namespace EAdmitServer.Services
         {
             UserRec u = _s.User(in0);
             WmServer s = _s.Server(in1);
+            // A user with no account on the server has no user data there (the client reads null
+            // as "not on this server").
+            if (_s.FindMembership(s.serverName, u.UserId) == null) return null;
             return UserData(s.serverName, u);
         }
 

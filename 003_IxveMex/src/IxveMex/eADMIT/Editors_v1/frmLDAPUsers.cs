@@ -608,8 +608,8 @@ namespace IxveMex.eADMIT.Editors_v3
 				return;
 
 			_inPropertyValueChanged = true;
-			// A PWD edit is always sent to the service.
-			if (e.OldValue != (e.ChangedItem.Value) || e.ChangedItem.PropertyDescriptor.Name == "PWD")
+			// Every edit, PWD included, is sent to the service: the grid raises this only for a
+			// changed value, and under Mono OldValue already holds the new value.
 			{
 				CLDAPUser da = propertyGrid1.SelectedObject as CLDAPUser;
 

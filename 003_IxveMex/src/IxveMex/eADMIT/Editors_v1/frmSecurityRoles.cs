@@ -609,6 +609,7 @@ namespace IxveMex.eADMIT.Editors_v3
 							return;
 						}
 					}
+					FillUpperPanel();
 				}
 			}
 			else 
