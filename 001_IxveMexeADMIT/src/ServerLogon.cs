@@ -234,6 +234,9 @@ namespace IxveMex.eADMIT
             }
             else
             {
+                // A release tried earlier in the same login loop may have been a DEV build.
+                m_blnUseLatestBuild = false;
+
                 // Only reached when "DEV" is absent, so removing it has no effect; "BUILD" is
                 // removed so that a value such as "2.1.5BUILD" can still parse.
                 sServerDisplayVersion = sVersion.ToUpper().Replace("DEV", "");

@@ -172,8 +172,6 @@ namespace IxveMex.eADMIT {
 
 			// Setup the main form title
 			this.Text = Constants.MAIN_FORM_TITLE;
-			// force msg boxes until fully connected...
-			CPreferences.ShowErrorsAsMsgBox = true;
 
 		}
 
