@@ -87,7 +87,7 @@ namespace IxveMex.eADMIT.Common
 			PropertyDescriptorCollection result = new PropertyDescriptorCollection(null);
 			foreach (PropertyDescriptor pd in properties)
 			{
-				result.Add(new GlobalizedPropertyDescriptor(pd));
+				result.Add(new GlobalizedPropertyDescriptor(pd, GetType()));
 			}
 			return result;
 		}
@@ -102,7 +102,11 @@ namespace IxveMex.eADMIT.Common
 			private string _table = "";
 			private string _key;
 
-			public GlobalizedPropertyDescriptor(PropertyDescriptor pd) : base(pd)
+			/// <summary>
+			/// owner is the shown object's class: its GlobalizedObject table also covers the
+			/// properties it inherits (Mono's pd.ComponentType is the declaring class instead).
+			/// </summary>
+			public GlobalizedPropertyDescriptor(PropertyDescriptor pd, Type owner) : base(pd)
 			{
 				_pd = pd;
 				_key = pd.Name;
@@ -114,7 +118,7 @@ namespace IxveMex.eADMIT.Common
 				}
 				if (_table.Length == 0)
 				{
-					object[] oa = pd.ComponentType.GetCustomAttributes(typeof(GlobalizedObjectAttribute), true);
+					object[] oa = owner.GetCustomAttributes(typeof(GlobalizedObjectAttribute), true);
 					if (oa.Length > 0) _table = ((GlobalizedObjectAttribute)oa[0]).Table;
 				}
 				if (_table.Length == 0) _table = Constants.RES_MESSAGES;

@@ -542,6 +542,20 @@ namespace System.Windows.Forms
 		#endregion
 
 		#region Drawing
+		/// <summary>
+		/// Columns added while the list was hidden (a tab not shown yet) leave the header blank
+		/// under Mono until a resize: lay the list out and draw it again once it is shown.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible && IsHandleCreated)
+			{
+				BeginUpdate();
+				EndUpdate();
+			}
+		}
+
 		protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
 		{
 			e.DrawDefault = true;

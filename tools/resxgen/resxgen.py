@@ -7,6 +7,7 @@
 #   python3 tools/resxgen/resxgen.py --messages   only Messages.resx (texts in messages.tsv), with its checks
 #   python3 tools/resxgen/resxgen.py --props      only the three Resources.props
 #   python3 tools/resxgen/resxgen.py --art        only the placeholder .ico files
+#   python3 tools/resxgen/resxgen.py --tables     only the property-grid tables (CUser, CRole, ...; texts in tables.tsv)
 #   python3 tools/resxgen/resxgen.py --dump frmMain   print a form's control tree (to write hints)
 # A new form: add a line to FORMS (class, namespace, source files, output .resx), run the tool; if
 # the generic layout is not good enough, add hints in tools/resxgen/hints.json (keys listed there).
@@ -1154,6 +1155,111 @@ def write_messages():
 
 
 # ---------------------------------------------------------------------------------------------
+# the property-grid tables: IxveMex.eADMIT.Common.Resources.<X> named by [GlobalizedObject("...")]
+# GlobalizedObject reads, from the table of the class (or a GlobalizedProperty Table), the display
+# name under the property name (or GlobalizedProperty Name), its description under name +
+# "Description" and the category under the category key; UserListConverter reads name +
+# "ListDescription". Names default to words of the property name, descriptions to the code's own
+# Description attribute, categories to the words of the key; tables.tsv overrides any of them.
+
+TABLES_TSV = os.path.join(HERE, 'tables.tsv')
+TABLES_NS = 'IxveMex.eADMIT.Common.Resources.'
+TABLES_DIR = '005_IxveMexeADMITCommon/src/Resources/'
+
+
+def _classes(text):
+    """class name -> (base, header attributes, [(property, attributes)]) of one file."""
+    out = {}
+    text = re.sub(r'(?m)^[ \t]*#.*$', '', text)       # #region / #if lines
+    for m in re.finditer(r'\bclass\s+(\w+)\s*(?::\s*([\w.]+))?[^{;]*\{', text):
+        lead = re.search(r'((?:\[[^\]]*\]\s*)*)(?:(?:public|internal|protected|private|abstract|sealed|partial)\s+)*$', text[max(0, m.start() - 600):m.start()])
+        depth, i, head, props = 1, m.end(), '', []
+        while depth and i < len(text):
+            ch = text[i]
+            if ch == '"':                                   # skip string literals
+                j = i + 1
+                while j < len(text) and text[j] != '"':
+                    j += 2 if text[j] == '\\' else 1
+                if depth == 1:
+                    head += text[i:j + 1]
+                i = j + 1
+                continue
+            if ch == '{':
+                if depth == 1:
+                    pm = re.match(r'\s*((?:\[[^\]]*\]\s*)*)public\s+(?:(?:override|virtual|abstract|new)\s+)*[\w.\[\]]+\s+(\w+)\s*$', head)
+                    if pm and 'static' not in head:
+                        props.append((pm.group(2), pm.group(1)))
+                    head = ''
+                depth += 1
+            elif ch == '}':
+                depth -= 1
+                if depth == 1:
+                    head = ''
+            elif depth == 1:
+                head = '' if ch == ';' else head + ch
+            i += 1
+        out[m.group(1)] = ((m.group(2) or '').split('.')[-1], lead.group(1), props)
+    return out
+
+
+def _attr(attrs, names):
+    m = re.search(r'(?<![\w.])(?:' + '|'.join(names) + r')(?:Attribute)?\s*\(\s*"((?:[^"\\]|\\.)*)"', attrs)
+    return m.group(1) if m else None
+
+
+def table_entries():
+    """table -> [(key, text)] over the built code."""
+    classes = {}
+    for f in built_files():
+        classes.update(_classes(strip_comments(open(f, encoding='utf-8', errors='replace').read())))
+    over = {}
+    if os.path.exists(TABLES_TSV):
+        for line in open(TABLES_TSV, encoding='utf-8'):
+            line = line.rstrip('\r\n')
+            if line and not line.startswith('#'):
+                t, k, v = line.split('\t', 2)
+                over[(t, k)] = v
+    tables = {}
+
+    def chain(c):
+        seen = set()
+        while c in classes and c not in seen:
+            seen.add(c)
+            yield c
+            c = classes[c][0]
+
+    for cls in classes:
+        table = next((_attr(classes[c][1], ['GlobalizedObject']) for c in chain(cls) if _attr(classes[c][1], ['GlobalizedObject'])), None)
+        if not table or not table.startswith(TABLES_NS):
+            continue
+        for c in chain(cls):
+            for name, attrs in classes[c][2]:
+                key = _attr(attrs, ['GlobalizedProperty']) or name
+                tm = re.search(r'\bTable\s*=\s*"([^"]+)"', attrs)
+                t = tables.setdefault((tm.group(1) if tm else table)[len(TABLES_NS):], {})
+                t.setdefault(key, sentence(words(key)))
+                t.setdefault(key + 'Description', sentence(_attr(attrs, ['Description']) or words(key)).rstrip('.') + '.')
+                cat = _attr(attrs, ['GlobalizedCategory', 'Category']) or 'Misc'
+                t.setdefault(cat, sentence(words(cat[3:] if re.match(r'cat[A-Z]', cat) else cat)))
+                if 'UserListConverter' in attrs:
+                    t.setdefault(key + 'ListDescription', '(%s)' % sentence(words(key)))
+    out = {}
+    for t, kv in tables.items():
+        for (ot, k), v in over.items():
+            if ot == t:
+                kv[k] = v
+        out[t] = sorted(kv.items())
+    return out
+
+
+def write_tables():
+    for t, entries in sorted(table_entries().items()):
+        path = TABLES_DIR + t + '.resx'
+        write_resx(os.path.join(ROOT, path), [(k, 'string', v) for k, v in entries])
+        print('%-28s %4d keys -> %s' % (TABLES_NS + t, len(entries), path))
+
+
+# ---------------------------------------------------------------------------------------------
 # placeholder art: the embedded application icon and the entity icons read from disk
 
 APP_ICON = '005_IxveMexeADMITCommon/src/Resources/eADMIT Data Manager.ico'
@@ -1209,6 +1315,8 @@ EXTRA = {
     '005_IxveMexeADMITCommon': [
         ('EmbeddedResource', MESSAGES_RESX, 'IxveMex.eADMIT.Common.Resources.Messages.resources'),
         ('EmbeddedResource', APP_ICON, 'IxveMex.eADMIT.Common.eADMIT Data Manager.ico'),
+    ] + [('EmbeddedResource', TABLES_DIR + t + '.resx', TABLES_NS + t + '.resources')
+         for t in ('CDatasource', 'CEntity', 'CField', 'CRole', 'CUser')] + [
         ('None', '005_IxveMexeADMITCommon/Templates/*.xslt', 'Templates'),
     ],
     '004_IxveMexeADMITEditorsv3': [
@@ -1256,6 +1364,9 @@ def main(argv):
     if '--art' in argv:
         write_art()
         return
+    if '--tables' in argv:
+        write_tables()
+        return
     if '--props' in argv:
         write_props()
         return
@@ -1277,6 +1388,7 @@ def main(argv):
         print('%-28s %4d keys -> %s' % (cls, len(entries), out))
     if not names:
         write_messages()
+        write_tables()
         write_art()
         write_props()
 

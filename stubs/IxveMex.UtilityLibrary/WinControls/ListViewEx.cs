@@ -223,6 +223,32 @@ namespace IxveMex.UtilityLibrary.WinControls
 			}
 			if (ec.Control.Bounds != cell)
 				ec.Control.Bounds = cell;
+			if (ec.Control.IsHandleCreated && Visible)
+				Raise(ec.Control);
+		}
+
+		/// <summary>
+		/// Puts the control above the list's own item window, each time it is placed (the timer
+		/// places it again while it exists). Under Mono BringToFront alone is not enough: it
+		/// restacks a child just below the list's own (implicit) item window, so the control is
+		/// raised to the top of its siblings through Mono's XplatUI.SetZOrder as well.
+		/// </summary>
+		private static void Raise(Control control)
+		{
+			control.BringToFront();
+			if (SetZOrder != null)
+				SetZOrder.Invoke(null, new object[] { control.Handle, IntPtr.Zero, true, false });
+		}
+
+		// Mono's internal XplatUI.SetZOrder(handle, afterHandle, top, bottom); null under .NET.
+		private static readonly System.Reflection.MethodInfo SetZOrder = FindSetZOrder();
+
+		private static System.Reflection.MethodInfo FindSetZOrder()
+		{
+			Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+			return xplat == null ? null : xplat.GetMethod("SetZOrder",
+				System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public,
+				null, new Type[] { typeof(IntPtr), typeof(IntPtr), typeof(bool), typeof(bool) }, null);
 		}
 
 		/// <summary>
