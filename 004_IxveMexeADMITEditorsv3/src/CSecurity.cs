@@ -137,16 +137,7 @@ namespace IxveMex.eADMIT.Editors_v3
 							order.Add(role);
 						}
 					}
-					// Removed first and then set, so the table itself stays the one callers hold.
-					ArrayList remove = new ArrayList();
-					foreach (string name in _roles.Keys)
-					{
-						if (!current.ContainsKey(name)) remove.Add(name);
-					}
-					foreach (string name in remove)
-						_roles.Remove(name);
-					foreach (CRole role in order)
-						_roles[role.Name] = role;
+					MergeInto(_roles, current);
 					_roleList = order;
 				}
 			}
@@ -182,15 +173,7 @@ namespace IxveMex.eADMIT.Editors_v3
 							order.Add(group);
 						}
 					}
-					ArrayList remove = new ArrayList();
-					foreach (string name in _groups.Keys)
-					{
-						if (!current.ContainsKey(name)) remove.Add(name);
-					}
-					foreach (string name in remove)
-						_groups.Remove(name);
-					foreach (CGroup group in order)
-						_groups[group.Name] = group;
+					MergeInto(_groups, current);
 					_groupList = order;
 				}
 			}
@@ -226,15 +209,7 @@ namespace IxveMex.eADMIT.Editors_v3
 							order.Add(privilege);
 						}
 					}
-					ArrayList remove = new ArrayList();
-					foreach (string type in _privileges.Keys)
-					{
-						if (!current.ContainsKey(type)) remove.Add(type);
-					}
-					foreach (string type in remove)
-						_privileges.Remove(type);
-					foreach (CPrivilege privilege in order)
-						_privileges[privilege.Type] = privilege;
+					MergeInto(_privileges, current);
 					_privilegeList = order;
 				}
 			}
@@ -243,6 +218,23 @@ namespace IxveMex.eADMIT.Editors_v3
 				CDiagnostics.WriteLine("SetPrivileges", ex.Message, CDiagnostics.DiagnosticLevel.Error);
 				_lastEMSS_Error = ex;
 			}
+		}
+
+		/// <summary>
+		/// Gives the cached table the entries of current (what the server has now): the others are
+		/// removed and these set, so the table itself stays the one callers hold.
+		/// </summary>
+		private static void MergeInto(Hashtable table, Hashtable current)
+		{
+			ArrayList remove = new ArrayList();
+			foreach (object key in table.Keys)
+			{
+				if (!current.ContainsKey(key)) remove.Add(key);
+			}
+			foreach (object key in remove)
+				table.Remove(key);
+			foreach (DictionaryEntry entry in current)
+				table[entry.Key] = entry.Value;
 		}
 		#endregion
 
