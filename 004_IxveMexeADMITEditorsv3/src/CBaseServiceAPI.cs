@@ -86,6 +86,7 @@ namespace IxveMex.eADMIT.Editors_v3
                             ThreadStart refreshStart = new ThreadStart(RefreshCache);
                             _autoRefreshThread = new Thread(refreshStart);
                             _autoRefreshThread.Name = GetType().Name;
+                            _autoRefreshThread.IsBackground = true;
                             _autoRefreshThread.Priority = ThreadPriority.BelowNormal;
                             _autoRefreshThread.Start();
                         }

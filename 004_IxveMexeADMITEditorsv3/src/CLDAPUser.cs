@@ -13,6 +13,7 @@ namespace IxveMex.eADMIT.Editors_v3
 	{
 		//attributes
 		private	WebServices.WmLdapApi.WmInetUser				_wmiu;
+		private	string								_pwd = "********";
 
 		//construction
 		public CLDAPUser()
@@ -58,16 +59,16 @@ namespace IxveMex.eADMIT.Editors_v3
 			set { _wmiu.userId=value;}
 		}
 
-		[Editor(typeof(PasswordEditor),typeof(UITypeEditor)), 
+		[Editor(typeof(PasswordEditor),typeof(UITypeEditor)), PasswordPropertyText(true),
 		GlobalizedCategory("catUserData"),
 		Browsable(true), ReadOnly(false),
 		Description("The password of the user")]
 		public	string				PWD
 		{
-			// Always returns a mask; the real password can only be written through this property,
-			// never read.
-			get  {return ("********");}
-			set  {_wmiu.password=value;}
+			// A mask until a password is set here, then the password set, so the grid sees the change
+			// (it shows the value masked).
+			get  {return _pwd;}
+			set  {_pwd=_wmiu.password=value;}
 		}
 		[GlobalizedCategory("catUserData"),
 		ReadOnly(false),

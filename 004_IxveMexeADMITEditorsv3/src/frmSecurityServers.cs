@@ -1340,6 +1340,7 @@ namespace IxveMex.eADMIT.Editors_v3
                             // changed.
                             _eServer.DatasourceData.SetRefresh(1);
                         }
+                        frmDataSource.Dispose();
                         break;
 
                     case EditType.None:

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
@@ -97,48 +99,72 @@ namespace Editors.Tests
 		}
 
 		[Fact]
-		public void RemoteServersJob_AddsTwoThroughTheWizardThenDeletesAndRestores()
+		public void RemoteServersJob_AddsThreeThroughTheWizardKeepingPageValuesThenDeletesAndRestores()
 		{
 			using (StandInServer server = new StandInServer())
 			{
 				CEServer eServer = Login(server);
-				// A new one made with "New..." inside the add wizard, next to LAB from the global store.
+				// A new one made with "New..." inside the add wizard, next to LAB and ARCHIVE from the
+				// global store.
 				Finish(NewDatasourceWizard(eServer, "CENTRAL"));
+				Dictionary<string, int> agents = new Dictionary<string, int> { { "LAB", 3 }, { "ARCHIVE", 5 }, { "CENTRAL", 7 } };
+				List<string> pages = new List<string>();
+				bool samePages = false;
+				Exception fault = null;
 
-				wizAddDatasource wiz = new wizAddDatasource(eServer);
-				ListView list = (ListView)Field(wiz, "lvDatasources");
-				Assert.NotEqual(IntPtr.Zero, list.Handle);   // a selection needs the list's window
-				foreach (ListViewItem lvi in list.Items)
-					lvi.Selected = lvi.Text == "LAB" || lvi.Text == "CENTRAL";
-				Assert.Equal(2, wiz.SelectedDatasources.Count);
-
-				WizardControl wc = (WizardControl)Field(wiz, "wizardControl");
-				NumericUpDown maxAgents = (NumericUpDown)Field(wiz, "numMaxAgents");
-				CheckBox enabled = (CheckBox)Field(wiz, "chkEnabled");
-				Label fetchLabel = (Label)Field(wiz, "label1");
-				wc.SelectedIndex = 1;
-				Assert.Equal(3, wc.WizardPages.Count);
-				maxAgents.Value = 3;
-				enabled.Checked = true;
-				wc.SelectedIndex = 2;
-				// The second data source's page is made like the first, with every field on it.
-				Assert.Equal(wc.WizardPages[1].Title, wc.WizardPages[2].Title);
-				Assert.Equal("wPageDSProperties", wc.WizardPages[1].Name);
-				Assert.Same(wc.WizardPages[2], fetchLabel.Parent);
-				maxAgents.Value = 7;
-				Finish(wiz);
-
-				// What frmDatasources does with the wizard's selection.
-				foreach (ListViewItem lvi in wiz.SelectedDatasources)
+				using (frmDatasources form = new frmDatasources(eServer))
 				{
-					eServer.DatasourceData.AddDatasourceToEnterprise((CDatasource)lvi.Tag);
-					Assert.Null(eServer.DatasourceData.LastServerCallError);
+					form.Show();
+					using (DialogDriver driver = new DialogDriver(f =>
+					{
+						wizAddDatasource wiz = f as wizAddDatasource;
+						if (wiz == null) return false;
+						try
+						{
+							foreach (ListViewItem lvi in ((ListView)Field(wiz, "lvDatasources")).Items)
+								lvi.Selected = agents.ContainsKey(lvi.Text);
+							WizardControl wc = (WizardControl)Field(wiz, "wizardControl");
+							for (int page = 1; page <= agents.Count; page++)
+							{
+								wc.SelectedIndex = page;
+								string name = ((Label)Field(wiz, "txtDatasource")).Text;
+								pages.Add(name);
+								((NumericUpDown)Field(wiz, "numMaxAgents")).Value = agents[name];
+								((CheckBox)Field(wiz, "chkEnabled")).Checked = true;
+								// A refresh of the data-source cache (New... and each add start one)
+								// while the user reads the page.
+								eServer.DatasourceData.GetDatasources();
+							}
+							// Every added page is made like the first, with every field on it.
+							samePages = wc.WizardPages.Count == 4 && wc.WizardPages[3].Title == wc.WizardPages[1].Title
+								&& ((Label)Field(wiz, "label1")).Parent == wc.WizardPages[3];
+							Finish(wiz);
+						}
+						catch (Exception e)
+						{
+							fault = e;
+							wiz.DialogResult = DialogResult.Cancel;
+						}
+						return true;
+					}))
+					{
+						form.GetType().GetMethod("OnToolBarButtonClick", Any).Invoke(form,
+							new object[] { form, new ToolBarButtonClickEventArgs((ToolBarButton)Field(form, "tbb_AddDS")) });
+						Assert.Equal(0, driver.Left);
+					}
+					Assert.Null(fault);
+					Assert.Equal(agents.Keys.OrderBy(n => n), pages.OrderBy(n => n));
+					Assert.True(samePages);
+					ListView list = (ListView)Field(form, "lvDatasources");
+					foreach (string name in agents.Keys)
+						Assert.Contains(list.Items.Cast<ListViewItem>(), lvi => lvi.Text == name);
 				}
-				string first = wiz.SelectedDatasources[0].Text, second = wiz.SelectedDatasources[1].Text;
-				Assert.True(Stored(eServer, first).configuredOnEnterpriseServer);
-				Assert.True(Stored(eServer, first).active);
-				Assert.Equal(3, Stored(eServer, first).maxAgents);
-				Assert.Equal(7, Stored(eServer, second).maxAgents);
+				foreach (KeyValuePair<string, int> added in agents)
+				{
+					Assert.True(Stored(eServer, added.Key).configuredOnEnterpriseServer);
+					Assert.True(Stored(eServer, added.Key).active);
+					Assert.Equal(added.Value, Stored(eServer, added.Key).maxAgents);
+				}
 
 				// Delete as frmDatasources does: disable, then remove; it stays "delete pending".
 				CDatasource lab = eServer.DatasourceData.GetDatasources()["LAB"];
@@ -200,6 +226,23 @@ namespace Editors.Tests
 				Assert.Equal(new TimeSpan(22, 0, 0), stored.BlackoutStart1.TimeOfDay);
 				Assert.Equal(new TimeSpan(23, 30, 0), stored.BlackoutEnd1.TimeOfDay);
 				Assert.Equal(9, Stored(eServer, "NORTH").maxAgents);
+
+				// An emptied "Max agents" cell ended with Return gives back a number, which the
+				// server then holds too.
+				using (frmAgentDatasources form = new frmAgentDatasources(eServer))
+				{
+					TreeListView tree = (TreeListView)Field(form, "tlvEntities");
+					TreeListViewItem loader = TreeListViewItem.FindNodeByTag(tree.Items, agents.DatasourceAgentsCollection["SOUTH"]["Loader"]);
+					int max = tree.Columns.IndexOf((ColumnHeader)Field(form, "colMaxAgents"));
+					loader.Parent.Expand();
+					loader.BeginEdit(max);
+					Control editor = tree.Controls.Cast<Control>().Single(c => c is IxveMex.UtilityLibrary.WinControls.NumericTextBox);
+					editor.Text = "";
+					typeof(Control).GetMethod("OnKeyDown", Any).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+					Assert.Equal("0", loader.SubItems[max].Text);
+				}
+				agents.ClearCache();
+				Assert.Equal(0, agents.DatasourceAgentsCollection["SOUTH"]["Loader"].MaxPoolSize);
 			}
 		}
 

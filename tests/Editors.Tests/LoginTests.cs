@@ -31,36 +31,6 @@ namespace Editors.Tests
 			catch (TargetInvocationException e) { throw e.InnerException; }
 		}
 
-		/// <summary>
-		/// Answers the modal dialogs a call opens, one step per dialog, from a timer on the test's
-		/// own thread (the dialogs' modal loops run it); dialogs of other threads are left alone.
-		/// </summary>
-		sealed class DialogDriver : IDisposable
-		{
-			readonly Queue<Func<Form, bool>> _steps;
-			readonly Timer _timer = new Timer();
-
-			public DialogDriver(params Func<Form, bool>[] steps)
-			{
-				_steps = new Queue<Func<Form, bool>>(steps);
-				_timer.Interval = 100;
-				_timer.Tick += delegate
-				{
-					if (_steps.Count == 0) return;
-					List<Form> open = new List<Form>();
-					foreach (Form f in Application.OpenForms) open.Add(f);
-					foreach (Form f in open)
-						// only dialogs of this thread: other tests drive theirs at the same time
-						if (f.Visible && !f.InvokeRequired && _steps.Peek()(f)) { _steps.Dequeue(); return; }
-				};
-				_timer.Start();
-			}
-
-			public int Left { get { return _steps.Count; } }
-
-			public void Dispose() { _timer.Stop(); _timer.Dispose(); }
-		}
-
 		static Func<Form, bool> LogOn(string url, string user, string pwd)
 		{
 			return f =>
@@ -182,13 +152,20 @@ namespace Editors.Tests
 				Assert.Null(Get(main, "_obiSecurityRoles"));
 				Assert.NotNull(Get(main, "_obiSecurityRemoteServers"));
 
-				// Exit: the window's bounds are stored and the session is closed
+				// Exit: the window's bounds are stored, the session is closed, and the cache refresh
+				// threads still sleeping don't keep the program alive
+				CEServer session = (CEServer)eServer;
+				List<System.Threading.Thread> refresh = new List<System.Threading.Thread>();
+				foreach (CBaseServiceAPI data in new CBaseServiceAPI[] { session.Data, session.DatasourceData, session.AgentData })
+					refresh.Add((System.Threading.Thread)typeof(CBaseServiceAPI).GetField("_autoRefreshThread", Any).GetValue(data));
 				main.StartPosition = FormStartPosition.Manual;
 				main.Bounds = new Rectangle(30, 40, 812, 534);
 				Call(main, "frmMain_Closing", main, new System.ComponentModel.CancelEventArgs());
 				Assert.Null(Get(main, "_eServer"));
 				Assert.False(eServer.IsConnected);
 				Assert.Equal(new Rectangle(30, 40, 812, 534), CPreferences.GetSize(Constants.APP_PRODUCTNAME + ":frmMain"));
+				Assert.Contains(refresh, t => t != null && t.IsAlive);
+				Assert.All(refresh, t => Assert.True(t == null || !t.IsAlive || t.IsBackground));
 			}
 		}
 

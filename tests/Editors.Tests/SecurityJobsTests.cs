@@ -86,6 +86,33 @@ namespace Editors.Tests
 			public override bool Select() { return false; }
 		}
 
+		static GridItem FindRow(GridItem item, string property)
+		{
+			if (item.PropertyDescriptor != null && item.PropertyDescriptor.Name == property)
+				return item;
+			foreach (GridItem child in item.GridItems)
+			{
+				GridItem row = FindRow(child, property);
+				if (row != null) return row;
+			}
+			return null;
+		}
+
+		/// <summary>Types one text into each input box the grid's editor opens.</summary>
+		sealed class PasswordTyped : IServiceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
+		{
+			readonly string _text;
+			public PasswordTyped(string text) { _text = text; }
+			public object GetService(Type type) { return type == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
+			public DialogResult ShowDialog(Form dialog)
+			{
+				((TextBox)Field(dialog, "txtInput")).Text = _text;
+				return DialogResult.OK;
+			}
+			public void DropDownControl(Control control) { }
+			public void CloseDropDown() { }
+		}
+
 		// ------------------------------------------------------------------ the jobs
 
 		[Fact]
@@ -121,8 +148,11 @@ namespace Editors.Tests
 				MethodInfo changed = typeof(frmLDAPUsers).GetMethod("propertyGrid1_PropertyValueChanged", Private);
 				carol.LastName = "Baker";
 				changed.Invoke(form, new object[] { grid, new PropertyValueChangedEventArgs(new Row(carol, "LastName"), "Baker") });
-				carol.PWD = "changed";
-				changed.Invoke(form, new object[] { grid, new PropertyValueChangedEventArgs(new Row(carol, "PWD"), "********") });
+				// A password set with the grid's "..." editor (typed twice) reaches the server at once.
+				GridItem pwd = grid.SelectedGridItem;
+				while (pwd.Parent != null) pwd = pwd.Parent;
+				pwd = FindRow(pwd, "PWD");
+				pwd.GetType().GetMethod("EditValue").Invoke(pwd, new object[] { new PasswordTyped("changed") });
 				Assert.Null(Field(form, "_lastEMSS_Error"));
 				Assert.Equal("Baker", ((CLDAPUser)Find(form.GetInetUsers(), "carol")).LastName);
 				Assert.True(lass.authenticateUser("carol", "changed"));
@@ -267,6 +297,26 @@ namespace Editors.Tests
 
 				sec.DeleteUser(south, op);
 				Assert.Null(sec.GetUserDataByServer(op, south.WMS));
+
+				// wizAddUser opens with the first group and role chosen; a Finish refused for want of
+				// a group, then one that passes, hands back each chosen user once.
+				using (MessageBoxCloser boxes = new MessageBoxCloser())
+				using (wizAddUser wiz = new wizAddUser(eServer, south))
+				{
+					ComboBox group = (ComboBox)Field(wiz, "cboDefaultGroup");
+					Assert.Equal(0, group.SelectedIndex);
+					Assert.Equal(0, ((ComboBox)Field(wiz, "cboDefaultRoles")).SelectedIndex);
+					ListView prospects = (ListView)Field(wiz, "lvProspectUsers");
+					Assert.NotEqual(IntPtr.Zero, prospects.Handle);
+					prospects.Items[0].Selected = true;
+					MethodInfo finish = typeof(wizAddUser).GetMethod("OnFinishClick", Private);
+					group.SelectedIndex = -1;
+					finish.Invoke(wiz, new object[] { wiz, EventArgs.Empty });
+					Assert.Empty(wiz.SelectedWMUsers);
+					group.SelectedIndex = 0;
+					finish.Invoke(wiz, new object[] { wiz, EventArgs.Empty });
+					Assert.Equal(new[] { prospects.Items[0].Tag }, wiz.SelectedWMUsers.ToArray());
+				}
 			}
 		}
 

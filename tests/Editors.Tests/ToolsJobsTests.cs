@@ -30,11 +30,13 @@ namespace Editors.Tests
 			try { Directory.Delete(_dir, true); } catch { }
 		}
 
-		/// <summary>Logs in and sets the release-dependent versions as ServerLogon does.</summary>
-		static CEServer Login(StandInServer server, string release)
+		/// <summary>Logs in and sets the release-dependent versions from the server's release, as
+		/// ServerLogon does.</summary>
+		static CEServer Login(StandInServer server)
 		{
 			ServerLogon logon = new ServerLogon(server.Url);
-			string rel = (string)Invoke(logon, "GetServerVersion", release);
+			VI_MetaDataSessionService ws = (VI_MetaDataSessionService)Invoke(logon, "MDSS", "admin", "admin", server.Url);
+			string rel = (string)Invoke(logon, "GetServerVersion", ws.getReleaseNumber());
 			Invoke(logon, "GetApplicationVersion", new Version(rel));
 			string err;
 			CEServer eServer = server.Login("admin", "admin", out err);
@@ -64,12 +66,12 @@ namespace Editors.Tests
 		[Fact]
 		public void ExportThenImportBringsADeletedRoleBack()
 		{
-			// An Editor3 release at or above that set's export stamp (2.1.10.99), so the file is
-			// not newer than the server whatever the test host's own version is.
-			using (StandInServer server = new StandInServer("--release", "2.1.12"))
+			// The stand-in's default release is in the Editor3 range, at or above that set's export
+			// stamp (2.1.10.99), so the file is not newer than the server.
+			using (StandInServer server = new StandInServer())
 			using (MessageBoxCloser boxes = new MessageBoxCloser())
 			{
-				CEServer eServer = Login(server, "2.1.12");
+				CEServer eServer = Login(server);
 				string file = Path.Combine(_dir, "export.xml");
 
 				Assert.True(new CTransmitData(eServer).StartExport(Path.Combine(_dir, "export.log"), file));
@@ -105,11 +107,34 @@ namespace Editors.Tests
 		}
 
 		[Fact]
+		public void ImportWarnsWhenUserAccountsIsUntickedWhileFoldersNeedsIt()
+		{
+			using (StandInServer server = new StandInServer())
+			using (wizImport wiz = new wizImport(Login(server)))
+			{
+				CheckBox accounts = (CheckBox)Field(wiz, "chkUserAccts"), folders = (CheckBox)Field(wiz, "chkFolders");
+				accounts.Checked = true;
+				folders.Checked = true;
+				string warning = null;
+				using (new DialogDriver(f =>
+				{
+					if (!(f is frmMessage)) return false;
+					warning = ((Label)typeof(frmPopUpMessage).GetField("lblMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text;
+					f.Close();
+					return true;
+				}))
+					accounts.Checked = false;
+				Assert.Contains("*-" + folders.Text, warning);
+				Assert.Contains("[" + accounts.Text + "] is required", warning);
+			}
+		}
+
+		[Fact]
 		public void HolidaysAreListedAddedAndRemoved()
 		{
 			using (StandInServer server = new StandInServer("--release", "2.2.0"))
 			{
-				CHolidays holidays = new CHolidays(Login(server, "2.2.0"));
+				CHolidays holidays = new CHolidays(Login(server));
 				int before = holidays.GetHolidayDefinitions.Length;
 
 				holidays.AddHolidays(new string[] { "2031-03-01", "2031-03-02" });
@@ -128,7 +153,7 @@ namespace Editors.Tests
 		{
 			using (StandInServer server = new StandInServer("--release", "2.2.0"))
 			{
-				CHolidays holidays = new CHolidays(Login(server, "2.2.0"));
+				CHolidays holidays = new CHolidays(Login(server));
 				Assert.ThrowsAny<Exception>(() => holidays.AddHolidays(new string[] { "not a date" }));
 				Assert.ThrowsAny<Exception>(() => holidays.RemoveHolidays(new string[] { "2031-07-07" }));
 			}
@@ -138,13 +163,59 @@ namespace Editors.Tests
 		public void AboutShowsTheServersKindProductReleaseAndCompany()
 		{
 			using (StandInServer server = new StandInServer("--release", "2.2.0"))
-			using (frmAbout about = new frmAbout(Login(server, "2.2.0")))
+			using (frmAbout about = new frmAbout(Login(server)))
 			{
 				string text = ((TextBox)Field(about, "txtVersionInfo")).Text;
 				Assert.Contains(Messages.GetString("frmAbout", "EnterpriseServer"), text);
 				Assert.Contains("eADMIT Enterprise Server", text);
 				Assert.Contains("2.2.0", text);
 				Assert.Contains("IxveMex", text);
+			}
+		}
+
+		/// <summary>The n-th URL the browser stand-in was started with (it starts on its own time).</summary>
+		static string BrowserUrl(string log, int n)
+		{
+			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length <= n); i++)
+				Thread.Sleep(100);
+			return File.ReadAllLines(log)[n];
+		}
+
+		[Fact]
+		public void HelpContentsHandsTheBrowserTheLocalPageOrTheServersHelp()
+		{
+			string log = Path.Combine(_dir, "iexplore.log");
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+				"../../../../stubs/iexplore")) + Path.PathSeparator + path);
+			Environment.SetEnvironmentVariable("IEXPLORE_LOG", log);
+			Environment.SetEnvironmentVariable("IEXPLORE_LINGER", "1");
+			FieldInfo last = typeof(CHelp).GetField("_lastHelpRequest", BindingFlags.Static | BindingFlags.NonPublic);
+			try
+			{
+				using (MessageBoxCloser boxes = new MessageBoxCloser())
+				using (frmMain main = new frmMain())
+				using (StandInServer server = new StandInServer())
+				{
+					CEServer eServer = Login(server);
+					Invoke(main, "mnuHelp_Contents_Click", main, EventArgs.Empty);
+					Assert.Equal(server.Url + "/help/wwhelp.html?context=help&topic=start_page", BrowserUrl(log, 0));
+
+					eServer.Disconnect();
+					last.SetValue(null, DateTime.MinValue);   // a second request, not a repeat
+					Invoke(main, "mnuHelp_Contents_Click", main, EventArgs.Empty);
+					string page = Path.Combine(Path.Combine(Application.StartupPath, "Help"), "ag_connection.html");
+					Assert.Equal("file://" + page, BrowserUrl(log, 1));
+					// The build ships the page beside the program (and beside this assembly).
+					Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help/ag_connection.html")));
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				Environment.SetEnvironmentVariable("IEXPLORE_LOG", null);
+				Environment.SetEnvironmentVariable("IEXPLORE_LINGER", null);
+				CHelp.HelpURL = "";
 			}
 		}
 

@@ -1318,6 +1318,7 @@ EXTRA = {
     ] + [('EmbeddedResource', TABLES_DIR + t + '.resx', TABLES_NS + t + '.resources')
          for t in ('CDatasource', 'CEntity', 'CField', 'CRole', 'CUser')] + [
         ('None', '005_IxveMexeADMITCommon/Templates/*.xslt', 'Templates'),
+        ('None', '005_IxveMexeADMITCommon/Help/*.html', 'Help'),
     ],
     '004_IxveMexeADMITEditorsv3': [
         ('EmbeddedResource', V1 + 'Resources/AgentActivityLogDT.xsd', 'IxveMex.eADMIT.Editors_v3.Resources.AgentActivityLogDT.xsd'),

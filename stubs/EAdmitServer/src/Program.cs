@@ -32,7 +32,7 @@ namespace EAdmitServer
 usage: mono EAdmitServer.exe [options]
   --port N            port on 127.0.0.1 and localhost (default 8330; 0 picks a free one)
   --data FILE         seed data file (default: eadmit-data.xml next to the program)
-  --release R         release number getReleaseNumber returns (default from the data file, 2.1.5)
+  --release R         release number getReleaseNumber returns (default from the data file, 2.1.10)
   --not-configured    start before first-run setup: isDSConfigured is false until initializeSystem
   --upgrade-needed    isUpgradeNeeded is true until upgradeServer
   --delete-delay S    seconds a removed remote data source stays ""delete pending"" (default 10)

@@ -8,7 +8,8 @@ using System.Windows.Forms;
 namespace IxveMex.UtilityLibrary.WinControls
 {
 	/// <summary>
-	/// A text box that accepts only numbers and clamps the value into SetRange when it loses focus.
+	/// A text box that accepts only numbers and clamps the value into SetRange when it loses focus
+	/// or Return ends the edit; with a range, an emptied box gives back the minimum.
 	/// </summary>
 	public class NumericTextBox : TextBox
 	{
@@ -38,6 +39,13 @@ namespace IxveMex.UtilityLibrary.WinControls
 			base.OnKeyPress(e);
 		}
 
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+				Clamp();
+			base.OnKeyDown(e);
+		}
+
 		protected override void OnLostFocus(EventArgs e)
 		{
 			Clamp();
@@ -46,7 +54,7 @@ namespace IxveMex.UtilityLibrary.WinControls
 
 		private void Clamp()
 		{
-			if (!HasRange || Text.Length == 0)
+			if (!HasRange)
 				return;
 			double v;
 			if (!Double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out v))

@@ -22,10 +22,10 @@ namespace EAdmitServer.State
         public readonly object Sync = new object();
 
         // ------------------------------------------------------------- settings
-        public string Release = "2.1.5";
+        public string Release = "2.1.10";
         public string ProductName = "eADMIT Enterprise Server";
         public string CompanyName = "IxveMex";
-        public string AdminToolHelp = "help/index.html";
+        public string AdminToolHelp = "help";
         public bool IsEnterpriseServer = true;
         public bool IsWebServer = false;
         public bool AutoDownloadGui = true;

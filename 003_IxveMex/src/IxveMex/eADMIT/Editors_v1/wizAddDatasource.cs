@@ -556,6 +556,8 @@ namespace IxveMex.eADMIT.Editors_v3 {
 				int index = wizardControl.WizardPages.IndexOf(wp);
 				ListViewItem lvi = (ListViewItem)lvDatasources.SelectedItems[index - 1];
 				CDatasource ds = (CDatasource)lvi.Tag;
+				// Held until frmDatasources has added it, so the cache refresh keeps these values.
+				ds.EditLock = true;
 				ds.WmDSV.active = chkEnabled.Checked;
 				ds.WmDSV.maxAgents = (int)numMaxAgents.Value;
 				ds.WmDSV.maxFetchHours = (int)numMaxFetchHours.Value;
@@ -612,6 +614,7 @@ namespace IxveMex.eADMIT.Editors_v3 {
 				// Commit any new values the user just entered
 				ListViewItem lvi = (ListViewItem)lvDatasources.SelectedItems[index - 1];
 				CDatasource ds = (CDatasource)lvi.Tag;
+				ds.EditLock = true;
 				ds.WmDSV.active = chkEnabled.Checked;
 				ds.WmDSV.maxAgents = (int)numMaxAgents.Value;
 				// maxAgents is assigned before this check, so a rejected value stays on the data

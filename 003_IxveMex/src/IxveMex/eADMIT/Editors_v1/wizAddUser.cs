@@ -77,9 +77,9 @@ namespace IxveMex.eADMIT.Editors_v3
 			// The groups and roles come from the security data; the first entry is preselected
 			// when the list is not empty.
 			cboDefaultGroup.DataSource = eServer.SecurityData.GetGroups();
-			if (cboDefaultGroup.Items.Count > 0) cboDefaultGroup.SelectedItem = 0;
+			if (cboDefaultGroup.Items.Count > 0) cboDefaultGroup.SelectedIndex = 0;
 			cboDefaultRoles.DataSource = eServer.SecurityData.GetRoles();
-			if (cboDefaultRoles.Items.Count > 0) cboDefaultRoles.SelectedItem = 0;
+			if (cboDefaultRoles.Items.Count > 0) cboDefaultRoles.SelectedIndex = 0;
 
 			wizardControl.NextButton.Enabled = true;
 			wizardControl.FinishButton.Enabled = false;
@@ -922,12 +922,6 @@ namespace IxveMex.eADMIT.Editors_v3
 				user.WMU.userId = txtProspectName.Text;
 			}
 
-			foreach(ListViewItem item in lvProspectUsers.SelectedItems)
-			{
-				CUser user = item.Tag as CUser;
-				_selectedWMUsers.Add(user);
-			}
-
 			// A missing group or role sends the operator back to the group page, with the cursor
 			// restored before the message box appears.
 			if (cboDefaultGroup.SelectedItem == null)
@@ -953,6 +947,12 @@ namespace IxveMex.eADMIT.Editors_v3
 				return;
 			}
 			_defaultRole = cboDefaultRoles.SelectedItem as CRole;
+
+			foreach(ListViewItem item in lvProspectUsers.SelectedItems)
+			{
+				CUser user = item.Tag as CUser;
+				_selectedWMUsers.Add(user);
+			}
         			
 			base.OnFinishClick (sender, e);
 			Cursor = Cursors.Default;
