@@ -8,8 +8,7 @@ namespace IxveMex.eADMIT.Common
 	public class CHelp
 	{
 		/// <summary>
-		/// The local page is used only when HelpURL is empty; HelpURL must be set before a request,
-		/// because a null value throws.
+		/// The local page is used only when HelpURL is empty; it starts out empty, as after a disconnect.
 		/// </summary>
 		private const string HELP_DIR = "Help";
 		private const string HELP_LOCAL_PAGE = "ag_connection.html";
@@ -17,7 +16,7 @@ namespace IxveMex.eADMIT.Common
 		private static Process _IEHelpProc;
 		private static string _lastHelpKeyword;
 		private static DateTime _lastHelpRequest;
-    private static string _helpURL;
+    private static string _helpURL = "";
     private static string _className;
 
 		private CHelp()

@@ -197,15 +197,25 @@ namespace Editors.Tests
 				using (frmMain main = new frmMain())
 				using (StandInServer server = new StandInServer())
 				{
-					CEServer eServer = Login(server);
+					// Before any login (the log-on dialog cancelled): CHelp as the program starts it.
+					typeof(CHelp).GetField("_helpURL", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+					if (typeof(CHelp).TypeInitializer != null)
+						typeof(CHelp).TypeInitializer.Invoke(null, null);
+					last.SetValue(null, DateTime.MinValue);
 					Invoke(main, "mnuHelp_Contents_Click", main, EventArgs.Empty);
-					Assert.Equal(server.Url + "/help/wwhelp.html?context=help&topic=start_page", BrowserUrl(log, 0));
+					Assert.Empty(boxes.Texts);
+					string page = Path.Combine(Path.Combine(Application.StartupPath, "Help"), "ag_connection.html");
+					Assert.Equal("file://" + page, BrowserUrl(log, 0));
 
-					eServer.Disconnect();
+					CEServer eServer = Login(server);
 					last.SetValue(null, DateTime.MinValue);   // a second request, not a repeat
 					Invoke(main, "mnuHelp_Contents_Click", main, EventArgs.Empty);
-					string page = Path.Combine(Path.Combine(Application.StartupPath, "Help"), "ag_connection.html");
-					Assert.Equal("file://" + page, BrowserUrl(log, 1));
+					Assert.Equal(server.Url + "/help/wwhelp.html?context=help&topic=start_page", BrowserUrl(log, 1));
+
+					eServer.Disconnect();
+					last.SetValue(null, DateTime.MinValue);
+					Invoke(main, "mnuHelp_Contents_Click", main, EventArgs.Empty);
+					Assert.Equal("file://" + page, BrowserUrl(log, 2));
 					// The build ships the page beside the program (and beside this assembly).
 					Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help/ag_connection.html")));
 				}
