@@ -962,7 +962,6 @@ namespace IxveMex.eADMIT.Editors_v3
                                 // Failures are reported through LastServerCallError rather than
                                 // thrown. A row is added only when that is null after the call.
                                 _eServer.DatasourceData.AddDatasourceToEnterprise(ds);
-                                ds.EditLock = false;
 
                                 Exception addError = _eServer.DatasourceData.LastServerCallError;
                                 if (addError == null)
@@ -980,11 +979,9 @@ namespace IxveMex.eADMIT.Editors_v3
                             lvDatasources.UpdateEmbeddedControls();
                             lvDatasources.EndUpdate();
                         }
-                        else
-                        {
-                            foreach (ListViewItem lvItem in wizNewDS.SelectedDatasources)
-                                ((CDatasource)lvItem.Tag).EditLock = false;
-                        }
+                        // The wizard held its data sources for this add; added or cancelled, they are released.
+                        foreach (ListViewItem lvItem in wizNewDS.SelectedDatasources)
+                            ((CDatasource)lvItem.Tag).EditLock = false;
                     }
                 }
 
