@@ -278,9 +278,10 @@ namespace IxveMex.eADMIT.Editors_v2
 			}
 			catch (Exception ex)
 			{
-				// A failed write is only logged, so the caller cannot tell from this method that
-				// the output is incomplete.
+				// A failed write is logged and then passed on to the caller, since the output is
+				// incomplete.
 				Common.CDiagnostics.WriteLine("CDatasource.Serialize", ex.Message, Common.CDiagnostics.DiagnosticLevel.Critical);
+				throw;
 			}
 		}
 
