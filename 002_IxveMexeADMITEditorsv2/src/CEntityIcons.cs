@@ -61,6 +61,8 @@ namespace IxveMex.eADMIT.Editors_v2
 				int IconIndex = 0;
 				foreach (DictionaryEntry de in _IconImages)
 				{
+					if (de.Value == null)
+						continue;
 					_EntityImageList.Images.Add((System.Drawing.Icon)de.Value);
 					// Each index records the icon's position in the ImageList, so it relies on
 					// adding the images in the same order as the loop.
