@@ -20,8 +20,8 @@ namespace IxveMex.eADMIT.Editors_v2{
 		public CInstance(WmInstanceData InstanceData){
             _className = this.GetType().Name;
             _wmInstanceData = InstanceData;
-            // The table is built only from constructor data; a later Deserialize replaces the
-            // instance data without rebuilding it.
+            // The table is built from the instance data; a later Deserialize replaces the
+            // instance data and rebuilds it.
             FillDataTable();
         }
 
@@ -31,7 +31,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             {
                 // Unhook the handler before clearing so the clear raises no change events back
                 // into the instance data.
-                _dataTable.ColumnChanged -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+                _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
                 _dataTable.Clear();
                 _dataTable.Dispose();
                 _dataTable = null;
@@ -101,7 +101,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             }
             // Detach the handler while the table is rebuilt so loading rows does not fire change
             // events; it is attached again at the end.
-            _dataTable.ColumnChanged -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+            _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
             _dataTable.Clear();
             int numKeys = 0;
             int numLocals = 0;
@@ -233,7 +233,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             }
             if (_dataTable != null)
             {
-                _dataTable.ColumnChanged += new DataColumnChangeEventHandler(dt_ColumnChanged);
+                _dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanged);
             }
         }
 
@@ -241,15 +241,15 @@ namespace IxveMex.eADMIT.Editors_v2{
         {
             // Column role is decided by position alone: indices 0 to numKeys-1 are keys.
             int ColNum = Column.Table.Columns.IndexOf(Column);
-            int numKeys = _wmInstanceData.instanceSchema.keyFields.Length;
+            int numKeys = _wmInstanceData.instanceSchema.keyFields == null ? 0 : _wmInstanceData.instanceSchema.keyFields.Length;
             return (ColNum < numKeys);
         }
 
         public bool IsMutable(DataColumn Column)
         {
             int ColNum = Column.Table.Columns.IndexOf(Column);
-            int numKeys = _wmInstanceData.instanceSchema.keyFields.Length;
-            int numLocals = _wmInstanceData.instanceSchema.localFields.Length;
+            int numKeys = _wmInstanceData.instanceSchema.keyFields == null ? 0 : _wmInstanceData.instanceSchema.keyFields.Length;
+            int numLocals = _wmInstanceData.instanceSchema.localFields == null ? 0 : _wmInstanceData.instanceSchema.localFields.Length;
             // With 2 keys and 3 locals, indices 2, 3 and 4 are mutable.
             return (ColNum < numKeys + numLocals && !IsKey(Column));
         }
@@ -467,6 +467,13 @@ namespace IxveMex.eADMIT.Editors_v2{
         {
 			XmlSerializer serializer = Serializer();
 			_wmInstanceData = (WmInstanceData) serializer.Deserialize(reader);
+			if (_dataTable != null)
+			{
+				_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+				_dataTable.Clear();
+				_dataTable.Columns.Clear();
+			}
+			FillDataTable();
         }
         #endregion
 
