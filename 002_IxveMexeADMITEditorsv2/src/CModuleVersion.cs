@@ -343,12 +343,12 @@ namespace IxveMex.eADMIT.Editors_v2
                 if (_wmmv.versionName.Equals(mv.WMMV.versionName))
                 {
                     // The default group sorts first within a module version; when both are default
-                    // this still returns -1, so the order is not symmetric.
-                    if (_wmmvg.defaultGroup)
+                    // the group names decide.
+                    if (_wmmvg.defaultGroup && !mv.WMMVG.defaultGroup)
                     {
                         return -1;
                     }
-                    if (mv.WMMVG.defaultGroup)
+                    if (mv.WMMVG.defaultGroup && !_wmmvg.defaultGroup)
                     {
                         return +1;
                     }
