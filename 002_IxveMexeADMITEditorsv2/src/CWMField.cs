@@ -95,9 +95,9 @@ namespace IxveMex.eADMIT.Editors_v2
                 afcChangeArgs.NewValue = value;
 
                 // A rename event is raised only when the name actually changes, and unlike the
-                // other setters the old name stays in the record while handlers run. OldValue must
-                // not be null here, or Equals throws.
-                if (!afcChangeArgs.OldValue.Equals(afcChangeArgs.NewValue))
+                // other setters the old name stays in the record while handlers run. OldValue may
+                // be null here when no name has been set yet.
+                if (!String.Equals(afcChangeArgs.OldValue, afcChangeArgs.NewValue))
                 {
                     this.OnFieldChange(afcChangeArgs);
                 }
