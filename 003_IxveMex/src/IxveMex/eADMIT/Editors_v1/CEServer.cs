@@ -442,6 +442,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			}
 			catch(System.Exception eex)
 			{
+				_privileges = new System.Collections.Hashtable();
 				message = Constants.GetMessageFromLocalizedError(eex.Message);
 				CDiagnostics.WriteLine("UserHasPermissions",message,CDiagnostics.DiagnosticLevel.Error);
 			}
@@ -464,7 +465,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				||HasPermissions("HolidayEdit"));
 
 			// Any single listed privilege is enough for access. The catch path still reaches this
-			// check using whatever _privileges held before.
+			// check with an empty privileges table.
 			if(!isAuth)
 			{
 				// This overwrites any error message set above, so the user sees only the
