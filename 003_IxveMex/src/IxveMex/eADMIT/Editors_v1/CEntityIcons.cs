@@ -66,6 +66,8 @@ namespace IxveMex.eADMIT.Editors_v1
 				// each index matches its image.
 				foreach( DictionaryEntry de in _IconImages )
 				{
+					if( de.Value == null )
+						continue;
 					_EntityImageList.Images.Add((Icon)de.Value);
 					_IndicesImageList.Add(de.Key.ToString().ToUpper(),i);
 					i += 1;
