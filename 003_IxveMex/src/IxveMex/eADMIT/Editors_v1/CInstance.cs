@@ -46,7 +46,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				{
 					// The handler is unhooked before Clear so that clearing the rows raises no
 					// change back into the stored record.
-					_dataTable.ColumnChanged -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+					_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
 					_dataTable.Clear();
 					_dataTable.Dispose();
 					_dataTable = null;
@@ -67,7 +67,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				// Pending edits are flushed under the old mode first. Turning auto-save off
 				// commits the table's changes; turning it on writes Modified rows to the record
 				// before per-cell writes begin.
-				SaveChanges();
+				if(_dataTable != null) SaveChanges();
 				_autoSave = value; 
 			}
 		}
@@ -121,7 +121,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			// The handler is removed here and only re-added after rows are loaded and accepted.
 			// Filling the table would otherwise write each cell straight back into the record it
 			// came from.
-			_dataTable.ColumnChanged -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+			_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
 			_dataTable.Clear();
 
 			int keyFieldCount = 0;
@@ -303,7 +303,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			//
 			if(_dataTable != null)
 			{
-				_dataTable.ColumnChanged += new DataColumnChangeEventHandler(dt_ColumnChanged);
+				_dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanged);
 			}
 		}	// FillDataTable
 
@@ -481,8 +481,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				}
 				WmInstanceItem instItem = _wmInstanceData.instanceItems[rowNum];
 				int col = e.Column.Table.Columns.IndexOf(e.Column);
-				// ColumnChanged fires after the value is stored, so this already holds the new
-				// value rather than the previous one.
+				// Read before the change is committed, so this is the value to roll back to.
 				String oldValue = e.Row[e.Column].ToString();
 
 				try
@@ -504,8 +503,7 @@ namespace IxveMex.eADMIT.Editors_v1
 						new CDataChangeErrorEventArgs("dt_ColumnChanged", ex);
 					OnDataChangeError(this, instE);
 					// The value is set back and the record restored only when writing or notifying
-					// throws. Since oldValue was read after the change, it holds the new value
-					// too.
+					// throws.
 					e.ProposedValue = oldValue;
 					SetInstanceValue(instItem, col, oldValue);
 				}	// Catch
