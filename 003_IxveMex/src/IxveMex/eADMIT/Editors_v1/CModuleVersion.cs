@@ -135,9 +135,8 @@ namespace IxveMex.eADMIT.Editors_v1
 			Rectangle tempRect;
 			foreach( ColumnHeader ch in lv.Columns)
 			{
-				// A header missing from the dictionary gives null, and unboxing it throws
-				// NullReferenceException.
-				tempRect = (Rectangle)_mappingLVColumnWidths[ch.Text];
+				// A header missing from the dictionary starts from an empty rectangle.
+				tempRect = _mappingLVColumnWidths[ch.Text] is Rectangle ? (Rectangle)_mappingLVColumnWidths[ch.Text] : Rectangle.Empty;
 				tempRect.Width = ch.Width;
 				_mappingLVColumnWidths[ch.Text] = tempRect;
 			}	// in each column
@@ -151,7 +150,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			Rectangle tempRect;
 			foreach( ColumnHeader ch in lv.Columns)
 			{
-				tempRect = (Rectangle)_mappingLVColumnWidths[ch.Text];
+				tempRect = _mappingLVColumnWidths[ch.Text] is Rectangle ? (Rectangle)_mappingLVColumnWidths[ch.Text] : Rectangle.Empty;
 				// A zero or negative stored width falls back to 80, the same as the default column
 				// width.
 				if( tempRect.Width <= 0) tempRect.Width = 80;
@@ -328,10 +327,10 @@ namespace IxveMex.eADMIT.Editors_v1
 			{
 				if(_wmmv.versionName.Equals(cmv.WMMV.versionName))
 				{
-					// The default group always sorts first. When both are default, each compares
-					// as -1 against the other, so the order is inconsistent.
-					if(_wmmvg.defaultGroup) return -1;
-					if(cmv.WMMVG.defaultGroup) return 1;
+					// The default group always sorts first. When both are default, the group
+					// names decide the order.
+					if(_wmmvg.defaultGroup && !cmv.WMMVG.defaultGroup) return -1;
+					if(cmv.WMMVG.defaultGroup && !_wmmvg.defaultGroup) return 1;
 					// The comparison is culture-sensitive and uses the untrimmed names, unlike
 					// GetHashedName.
 					return _wmmvg.groupName.CompareTo(cmv.WMMVG.groupName);
