@@ -75,7 +75,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				FileInfo fInfo = new FileInfo(m_logFile);
 				if(fInfo.Exists != true)
 				{
-					fInfo.Create();
+					fInfo.Create().Close();
 				}
 				fInfo = null;
 			}
@@ -300,6 +300,10 @@ namespace IxveMex.eADMIT.Editors_v1
 			}
 			catch (ThreadInterruptedException)
 			{
+			}
+			catch (Exception ex)
+			{
+			    WriteLog(ex);
 			}
             finally
             {
@@ -1666,9 +1670,8 @@ namespace IxveMex.eADMIT.Editors_v1
 					if(cmv.WMMVG.defaultGroup == true)
 					{
 						CWMMVUDCFieldArrayList udx = m_eServer.Data.GetPromotedUDCFields(cmv);
-						// Non-short-circuit "&" still evaluates udx.Count when udx is null; that
-						// exception is caught by the outer handler and ends the UDC loop.
-						if(udx != null & udx.Count > 0)
+						// Versions with no promoted UDC list, or an empty one, are left out.
+						if(udx != null && udx.Count > 0)
                         {
                             try
                             {
@@ -2035,6 +2038,10 @@ namespace IxveMex.eADMIT.Editors_v1
 							{
 								AddFieldMapping(moduleVersion, xReader, wmem.WMEM.enterpriseEntityName);
 							}
+							else
+							{
+								xReader.Skip();
+							}
 						}
 					}
 					catch(Exception e)
@@ -2050,6 +2057,10 @@ namespace IxveMex.eADMIT.Editors_v1
 					if(xReader.IsEmptyElement == false)
 					{
 						AddFieldMapping(moduleVersion, xReader, wmem.WMEM.enterpriseEntityName);
+					}
+					else
+					{
+						xReader.Skip();
 					}
 				}
 				// Closes the Entity wrapper entered by the Read at the top of the loop.
