@@ -43,9 +43,9 @@ namespace IxveMex.eADMIT.Editors_v1 {
 					this.editor.DoubleClick += new System.EventHandler(editor_DoubleClick);
 					for(int i=0; i<EnterpriseData.DataFrequencyValues.Length; i++) {
 						editor.Items.Add( EnterpriseData.DataFrequencyValues[i] );
-						// Assumes value is a CFrequencyData; any other type throws
-						// InvalidCastException, and a null value throws NullReferenceException.
-						if( ((CFrequencyData)editor.Items[i]).TotalSeconds == ((CFrequencyData)value).TotalSeconds ) {
+						// Only a CFrequencyData value can match; a null or other value
+						// leaves the list without a selection.
+						if( value is CFrequencyData && ((CFrequencyData)editor.Items[i]).TotalSeconds == ((CFrequencyData)value).TotalSeconds ) {
 						editor.SelectedIndex = i;
 						}
 					}
