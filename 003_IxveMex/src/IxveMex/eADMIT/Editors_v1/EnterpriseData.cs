@@ -979,11 +979,14 @@ namespace IxveMex.eADMIT.Editors_v1
 					CWMEnterpriseFieldCollection fieldsC = _fields[e.OldValue];
 					_fields.Remove(e.OldValue);
 					_fields.Add(e.NewValue, fieldsC);
-					foreach(CWMEnterpriseField fld in fieldsC.Values)
+					if(fieldsC != null)
 					{
-						// Each child field carries the entity name, so it is updated to keep later
-						// field calls aimed at the renamed entity.
-						fld.WMEF.entityName = e.NewValue; // Refresh children names
+						foreach(CWMEnterpriseField fld in fieldsC.Values)
+						{
+							// Each child field carries the entity name, so it is updated to keep later
+							// field calls aimed at the renamed entity.
+							fld.WMEF.entityName = e.NewValue; // Refresh children names
+						}
 					}
 					CInstance instance = _instances[e.OldValue];
 					if(instance != null)
@@ -1125,7 +1128,10 @@ namespace IxveMex.eADMIT.Editors_v1
 				// Other changes can alter the entity's icon, so the existing tree node's image is
 				// updated in place.
 				TreeNode temp2 = TreeCombo.FindNodeByTag(_entityTree.Nodes, e.Entity);
-				temp2.ImageIndex = e.Entity.IconIndex;
+				if(temp2 != null)
+				{
+					temp2.ImageIndex = e.Entity.IconIndex;
+				}
 			}
 			SetRefresh(1);
 		}
@@ -1204,9 +1210,12 @@ namespace IxveMex.eADMIT.Editors_v1
 								fld = (CWmFieldMapping) fm[e.OldValue];
 								fm.Remove(e.OldValue);
 							}
-							// An entry is added under the new name even when no mapping existed,
-							// keeping one slot per field.
-							fm.Add(e.NewValue, fld);
+							// When the entity's collection exists, an entry is added under the new
+							// name even when no mapping existed, keeping one slot per field.
+							if(fm != null)
+							{
+								fm.Add(e.NewValue, fld);
+							}
 						}
 					}
 				}
@@ -1744,9 +1753,8 @@ namespace IxveMex.eADMIT.Editors_v1
 		{
 			if((mv != null) && (mve != null))
 			{
-				// A single in-flight async field request is shared by all entities. Expanding
-				// another entity while one is loading leaves that entity's list views stuck with
-				// DataLoading true.
+				// Only one async field request is in flight at a time. An entity expanded while
+				// one is loading is fetched synchronously, so its list views are still filled.
 				if(_ModuleFieldsCallback == false)
 				{
 					// if we are already busy, then don't call async if you try to expand another node
@@ -1756,6 +1764,13 @@ namespace IxveMex.eADMIT.Editors_v1
 					acbs.mv = mv;
 					acbs.mve = mve;
 					_EMSS.BegingetModuleVersionFields(mv.WMMV, mve.WMMVE, callback, acbs);
+				}
+				else
+				{
+					ModuleFieldsCallbackAsyncState acbs = new ModuleFieldsCallbackAsyncState();
+					acbs.mv = mv;
+					acbs.mve = mve;
+					Callback_ModuleFields(_EMSS.BegingetModuleVersionFields(mv.WMMV, mve.WMMVE, null, acbs));
 				}
 			}
 		}
@@ -1816,8 +1831,8 @@ namespace IxveMex.eADMIT.Editors_v1
 			// here. If either was cleared by ClearMVEnityFieldCache the rows are dropped.
 			if(dimLV != null && nonDimLV != null)
 			{
-				dimLV.BeginUpdate();
-				nonDimLV.BeginUpdate();
+				RunOnListView(dimLV, new ListViewStateHandler(ListViewBeginUpdate));
+				RunOnListView(nonDimLV, new ListViewStateHandler(ListViewBeginUpdate));
 				for(int i=0;i<count;i++)
 				{
 					CWMMVField fld = fields[i];
@@ -1870,19 +1885,49 @@ namespace IxveMex.eADMIT.Editors_v1
 						}
 					}
 				}
-				dimLV.EndUpdate();
-				nonDimLV.EndUpdate();
+				RunOnListView(dimLV, new ListViewStateHandler(ListViewEndUpdate));
+				RunOnListView(nonDimLV, new ListViewStateHandler(ListViewEndUpdate));
 
 				// DataLoading is switched off only after all rows are added, so consumers can tell
 				// a partial list from a complete one.
-				dimLV.DataLoading = false;
-				nonDimLV.DataLoading = false;
+				RunOnListView(dimLV, new ListViewStateHandler(ListViewLoaded));
+				RunOnListView(nonDimLV, new ListViewStateHandler(ListViewLoaded));
 			}
 		}
 
 		private void ListViewUpdate(ListViewEx LV, ListViewItem lvi)
 		{
 			LV.Items.Add(lvi);
+		}
+
+		private delegate void ListViewStateHandler(ListViewEx LV);
+
+		private void RunOnListView(ListViewEx LV, ListViewStateHandler handler)
+		{
+			// Once a handle exists the call is marshalled to the thread that owns it.
+			if(LV.IsHandleCreated == false)
+			{
+				handler(LV);
+			}
+			else
+			{
+				LV.Invoke(handler, new object[]{LV});
+			}
+		}
+
+		private void ListViewBeginUpdate(ListViewEx LV)
+		{
+			LV.BeginUpdate();
+		}
+
+		private void ListViewEndUpdate(ListViewEx LV)
+		{
+			LV.EndUpdate();
+		}
+
+		private void ListViewLoaded(ListViewEx LV)
+		{
+			LV.DataLoading = false;
 		}
 
 		public CWMMVUDCFieldArrayList GetPromotedUDCFields()
@@ -2012,17 +2057,22 @@ namespace IxveMex.eADMIT.Editors_v1
 		#region Mapping Data Fetching and Updating Methods
 		private void UpdateMappings()
 		{
-			// The refresh thread holds the module version lock for the whole pass, so edits that
-			// take the same lock wait until every version has queued its mapping calls. Only the
-			// first version in a pass can start each call, because a second call is skipped while
-			// the first is in flight.
+			// The module versions are copied under the lock. A request is skipped while another is
+			// in flight, so each version waits for the earlier requests to finish.
+			ArrayList versions = new ArrayList();
 			lock(GetModuleVersions().SyncRoot)
 			{
 				foreach(CModuleVersion mv in GetModuleVersions().Values)
 				{
-					CallModuleEntityMapping(mv);
-					CallModuleFieldMapping(mv);
+					versions.Add(mv);
 				}
+			}
+			foreach(CModuleVersion mv in versions)
+			{
+				while(_autoRefresh && (_ModuleEntityMappingCallback || _ModuleFieldMappingCallback))
+					System.Threading.Thread.Sleep(100);
+				CallModuleEntityMapping(mv);
+				CallModuleFieldMapping(mv);
 			}
 		}
 
@@ -2233,6 +2283,10 @@ namespace IxveMex.eADMIT.Editors_v1
 			// are unmarked in the loop below.
 			foreach(CWmFieldMappingCollection efm in efms.Values)
 			{
+				if(efm == null)
+				{
+					continue;
+				}
 				foreach(CWmFieldMapping fm in efm.Values)
 				{
 					if (fm != null)
@@ -2251,7 +2305,7 @@ namespace IxveMex.eADMIT.Editors_v1
                     if (efm == null)
                     {
                         efm = new CWmFieldMappingCollection();
-                        efms.Add(fm.enterpriseEntityName, efm);
+                        efms[fm.enterpriseEntityName] = efm;
                     }
                     // A failure for one field mapping is logged and skipped so the rest of the
                     // response is still merged. Only a failure of the whole call is recorded as
@@ -2286,6 +2340,10 @@ namespace IxveMex.eADMIT.Editors_v1
 			// ends up with an empty collection, not a missing key.
 			foreach(CWmFieldMappingCollection fmc in efms.Values)
 			{
+				if(fmc == null)
+				{
+					continue;
+				}
 				ArrayList alist = new ArrayList();
 				foreach(CWmFieldMapping fm in fmc.Values)
 				{
