@@ -47,8 +47,8 @@ namespace IxveMex.eADMIT.Editors_v1 {
 					editor.DrawMode = DrawMode.OwnerDrawFixed;
 					editor.DrawItem += new DrawItemEventHandler(DrawListBox);
 					this.editor.DoubleClick += new System.EventHandler(editor_DoubleClick);
-					// Throws if value is null.
-					this.editor.Text = value.ToString();
+					// A null value leaves the list without a preselected item.
+					this.editor.Text = Convert.ToString(value);
 					edSvc.DropDownControl(editor);
 					return editor.Text;
 				}
