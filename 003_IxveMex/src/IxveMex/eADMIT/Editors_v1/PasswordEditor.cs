@@ -71,23 +71,23 @@ namespace IxveMex.eADMIT.Editors_v1
 									// On every failure or cancel the property's current value is
 									// read back through its descriptor, so the grid keeps the old
 									// password.
-									return context.PropertyDescriptor.GetValue(context.Instance).ToString(); 
+									return context.PropertyDescriptor.GetValue(context.Instance); 
 								}
 							}
 							else
 							{
 								MessageBox.Show(Messages.GetString(_className, "ErrorNotTheSame"), Messages.GetString(_className, "PasswordError"));
-								return context.PropertyDescriptor.GetValue(context.Instance).ToString(); 
+								return context.PropertyDescriptor.GetValue(context.Instance); 
 							}
 						}
 						else
 						{
-							return context.PropertyDescriptor.GetValue(context.Instance).ToString(); 
+							return context.PropertyDescriptor.GetValue(context.Instance); 
 						}
 					}
 					else
 					{
-						return context.PropertyDescriptor.GetValue(context.Instance).ToString(); 
+						return context.PropertyDescriptor.GetValue(context.Instance); 
 					}
 				}
 			}
