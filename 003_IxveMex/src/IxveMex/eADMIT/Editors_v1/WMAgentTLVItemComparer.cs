@@ -121,9 +121,9 @@ namespace IxveMex.eADMIT.Editors_v3
                     // KeyFields sort by their key ordinal -
                     if (one.IsKeyField)
                     {
-                        if (one.KeyOrdinal > two.KeyOrdinal)
+                        if (one.KeyOrdinal < two.KeyOrdinal)
                             return -1;
-                        else if (one.KeyOrdinal < two.KeyOrdinal)
+                        else if (one.KeyOrdinal > two.KeyOrdinal)
                             return 1;
                         else //Only get here if the KeyOrdinals are the same..
                         {
