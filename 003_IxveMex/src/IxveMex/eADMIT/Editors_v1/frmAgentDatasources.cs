@@ -906,7 +906,7 @@ namespace IxveMex.eADMIT.Editors_v3
 				{
 					try
 					{
-						data = float.Parse(data).ToString("f3");
+						data = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture).ToString("f3");
 					}
 					catch{}
 				}
@@ -1495,6 +1495,11 @@ namespace IxveMex.eADMIT.Editors_v3
 		{
 			if (_inAfterLabelEdit)
 				return;
+			if (e.Label == null || e.Label.Length == 0)
+			{
+				e.Label = _oldLabelValue;
+				return;
+			}
 			_inAfterLabelEdit = true;
 
 			_lastEditColumn = e.ColumnIndex;
