@@ -1149,9 +1149,9 @@ namespace IxveMex.eADMIT.Editors_v3
             ListViewItem lvi = textBox.Tag as ListViewItem;
             CDatasource ds = lvi.Tag as CDatasource;
             ds.EditLock = true;
-            // A lone "-" is not a number and is left alone. The cell is still synced to the box
-            // below.
-            if (textBox.Text != "-")
+            // A lone "-" or an empty box is not a number and is left alone. The cell is still
+            // synced to the box below.
+            if (textBox.Text != "-" && textBox.Text.Length > 0)
             {
                 if (ds.WmDSV.maxAgents != int.Parse(textBox.Text))
                 {
@@ -1207,7 +1207,7 @@ namespace IxveMex.eADMIT.Editors_v3
                 // Both bounds are checked with the non-short-circuit &, so the text is parsed for
                 // each side. Values outside 1 to 24 are rejected, and the box is reset to the
                 // stored value.
-                if (int.Parse(textBox.Text) >= 1 & int.Parse(textBox.Text) <= 24)
+                if (textBox.Text.Length > 0 && int.Parse(textBox.Text) >= 1 & int.Parse(textBox.Text) <= 24)
                 {
                     if (ds.WmDSV.maxFetchHours != int.Parse(textBox.Text))
                     {
