@@ -1663,6 +1663,8 @@ namespace IxveMex.eADMIT.Editors_v3
 			// It is re-enabled at the end.
 			_refreshTimer.Enabled = false;
             _eData.SetRefresh(0);
+			try
+			{
 			if (e.Button.Equals(tbbViewAll))
 			{
 				tbbViewSingle.Pushed = false;
@@ -2294,8 +2296,10 @@ namespace IxveMex.eADMIT.Editors_v3
 						MessageBoxIcon.Warning);
 				}
 			}
+			}
 			// simulate tlv selected event to
 			//  check cache for proper toolbar button display
+			finally
 			{
 				// Recomputes the toolbar state after the command, since definitions and caching
 				// may have changed.
@@ -2689,7 +2693,7 @@ namespace IxveMex.eADMIT.Editors_v3
             {
                 string sMsg = string.Format(Messages.GetString(_className, "ChangeItem.Msg"),
                     e.ChangedItem.Label,
-                    e.OldValue.ToString(),
+                    Convert.ToString(e.OldValue),
                     e.ChangedItem.Value.ToString());
                 CStatusMessageArgs sme = new CStatusMessageArgs(sMsg, CStatusMessageArgs.AlertLevels.Debugging);
                 RaiseStatusMessage(sme);
