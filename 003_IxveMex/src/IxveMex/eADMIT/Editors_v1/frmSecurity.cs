@@ -761,6 +761,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			catch(Exception ee)
 			{
 				CDiagnostics.WriteLine("frmSecurity_Load", ee.Message, CDiagnostics.DiagnosticLevel.Low);
+				this.Visible = true;
 			}
 
 			// Runs even when loading failed so the picker is centred on the first resize.
