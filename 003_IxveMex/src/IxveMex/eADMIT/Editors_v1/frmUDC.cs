@@ -158,7 +158,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			// 
 			this.tbbProperties.Enabled = ((bool)(resources.GetObject("tbbProperties.Enabled")));
 			this.tbbProperties.ImageIndex = ((int)(resources.GetObject("tbbProperties.ImageIndex")));
-			this.tbbProperties.Style = System.Windows.Forms.ToolBarButtonStyle.PushButton;
+			this.tbbProperties.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
 			this.tbbProperties.Text = resources.GetString("tbbProperties.Text");
 			this.tbbProperties.ToolTipText = resources.GetString("tbbProperties.ToolTipText");
 			this.tbbProperties.Visible = ((bool)(resources.GetObject("tbbProperties.Visible")));
