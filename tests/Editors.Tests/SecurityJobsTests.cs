@@ -317,6 +317,31 @@ namespace Editors.Tests
 					finish.Invoke(wiz, new object[] { wiz, EventArgs.Empty });
 					Assert.Equal(new[] { prospects.Items[0].Tag }, wiz.SelectedWMUsers.ToArray());
 				}
+
+				// Info pages visited for two directory users, then back to deselect one: only the
+				// user still selected is handed back.
+				IxveMex.eADMIT.Editors_v3.WmLdapApiSessionService lass = new IxveMex.eADMIT.Editors_v3.WmLdapApiSessionService();
+				lass.Url = eServer.SecurityServiceURL;
+				lass.Credentials = new System.Net.NetworkCredential("admin", "admin");
+				WmInetUser dana = new WmInetUser();
+				dana.userId = dana.password = dana.firstName = dana.lastName = "dana";
+				lass.addInetUser(dana);
+				using (wizAddUser wiz = new wizAddUser(eServer, south))
+				{
+					ListView others = (ListView)Field(wiz, "lvOtherUsers");
+					Crownwood.DotNetMagic.Controls.WizardControl pages = (Crownwood.DotNetMagic.Controls.WizardControl)Field(wiz, "wizardControl");
+					Assert.NotEqual(IntPtr.Zero, others.Handle);
+					others.Items[0].Selected = true;
+					others.Items[1].Selected = true;
+					foreach (int page in new[] { 1, 2, 3, 1, 0 })
+						pages.SelectedIndex = page;
+					others.Items[1].Selected = false;
+					pages.SelectedIndex = 1;
+					pages.SelectedIndex = 2;
+					typeof(wizAddUser).GetMethod("OnFinishClick", Private).Invoke(wiz, new object[] { wiz, EventArgs.Empty });
+					Assert.Single(wiz.SelectedInetUsers);
+					Assert.Same(others.Items[0].Tag, ((CUser)wiz.SelectedInetUsers[0]).WMIU);
+				}
 			}
 		}
 

@@ -805,6 +805,7 @@ namespace IxveMex.eADMIT.Editors_v3
 				// does not leave stale pages behind.
 				while(wizardControl.WizardPages.Count > 3)
 					wizardControl.WizardPages.RemoveAt(3);
+				_selectedInetUsers.Clear();
 
 				// The loop starts at 1 because the designer page wpUserInfo already serves the
 				// first selected user. With three users selected, pages 3 and 4 are added.
