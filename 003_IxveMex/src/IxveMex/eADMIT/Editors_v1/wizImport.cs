@@ -1408,6 +1408,7 @@ namespace IxveMex.eADMIT.Editors_v3
                             else
                             {
                                 GetDataSourceNodes(sNewFile);
+                                _fileLoaded = true;
                             }
 						}
 						catch (Exception ex)
