@@ -441,13 +441,19 @@ namespace IxveMex.eADMIT.Editors_v3
 						iCtr++;
 					}
 
-					_eData.ModifyEnterpriseEntityKeys(modifiedFields);
-					_eData.BlockMode = false;
-
-					//Releases all locks
-					for(int i=0; i<modifiedFields.Length; i++)
+					try
 					{
-						modifiedFields[i].EditLock = false;
+						_eData.ModifyEnterpriseEntityKeys(modifiedFields);
+					}
+					finally
+					{
+						_eData.BlockMode = false;
+
+						//Releases all locks
+						for(int i=0; i<modifiedFields.Length; i++)
+						{
+							modifiedFields[i].EditLock = false;
+						}
 					}
 
 					// IsOK becomes true only here, after the keys are saved.
