@@ -63,8 +63,9 @@ namespace IxveMex.eADMIT.Editors_v3
 
 				foreach(System.Collections.DictionaryEntry de in _IconImages)
 				{	
-					// An icon that failed to load is null here, and adding it can throw inside the
-					// static constructor, which makes every later use of the class fail.
+					// An icon that failed to load is null here and is skipped, so it gets no index.
+					if(de.Value == null)
+						continue;
 					_EntityImageList.Images.Add((System.Drawing.Icon)(de.Value));
 					// Each index is the icon's position in the image list, because both are filled
 					// in the same pass.
