@@ -43,13 +43,14 @@ namespace IxveMex.eADMIT.Editors_v3
 		public override string ToString() 
 		{
 			StringBuilder sb = new StringBuilder();
-			// Hours is the hours component only, so days are dropped: 90000 seconds (1 day 1 hour)
-			// prints as "1 Hour".
-			if (_ts.Hours > 0)
+			// Days are folded into hours: 90000 seconds (1 day 1 hour)
+			// prints as "25 Hours".
+			int hours = _ts.Days * 24 + _ts.Hours;
+			if (hours > 0)
 			{
-				sb.Append( _ts.Hours.ToString() );
+				sb.Append( hours.ToString() );
 				sb.Append(" ");
-				if (_ts.Hours == 1)
+				if (hours == 1)
 				{
 					sb.Append(Common.Constants.LBL_HOUR);
 				}
