@@ -55,7 +55,7 @@ namespace IxveMex.eADMIT.Editors_v3
             {
                 if (_dataTable != null)
                 {
-                    _dataTable.ColumnChanged -=
+                    _dataTable.ColumnChanging -=
                         new DataColumnChangeEventHandler(dt_ColumnChanged);
                     _dataTable.Clear();
                     _dataTable.Dispose();
@@ -136,7 +136,7 @@ namespace IxveMex.eADMIT.Editors_v3
             }
 
             // Detached while the table is rebuilt, so loading rows does not echo back as edits.
-            _dataTable.ColumnChanged -=
+            _dataTable.ColumnChanging -=
                 new DataColumnChangeEventHandler(dt_ColumnChanged);
 
             _dataTable.Clear();
@@ -288,7 +288,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
             if (_dataTable != null)
             {
-                _dataTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(this.dt_ColumnChanged);
+                _dataTable.ColumnChanging += new System.Data.DataColumnChangeEventHandler(this.dt_ColumnChanged);
             }
             
             return;
@@ -456,7 +456,7 @@ namespace IxveMex.eADMIT.Editors_v3
                 int iColNum = e.Column.Table.Columns.IndexOf(e.Column);
 
                 // Read before the change is committed, so this is the value to roll back to.
-                string tOldValue = e.Row[e.Column].ToString();
+                object tOldValue = e.Row[e.Column];
 
                 try
                 {
@@ -478,7 +478,7 @@ namespace IxveMex.eADMIT.Editors_v3
                     // set back to match.
                     e.ProposedValue = tOldValue;
 
-                    SetInstanceValue(tItem, iColNum, tOldValue);
+                    SetInstanceValue(tItem, iColNum, tOldValue.ToString());
                 }
             }
         }
@@ -576,12 +576,14 @@ namespace IxveMex.eADMIT.Editors_v3
         }
 
         /// <summary>
-        /// Replaces the wrapped data but does not rebuild the table; errors reach the caller.
+        /// Replaces the wrapped data and rebuilds the table; errors reach the caller.
         /// </summary>
         public void Deserialize(XmlTextReader reader)
         {
             XmlSerializer serializer = Serializer();
             _wmInstanceData = (WmInstanceData)serializer.Deserialize(reader);
+            Dispose(true);
+            FillDataTable();
         }
     }
 }
