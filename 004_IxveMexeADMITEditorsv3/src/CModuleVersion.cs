@@ -288,7 +288,7 @@ namespace IxveMex.eADMIT.Editors_v3
         #region IComparable Members
         /// <summary>
         /// A non-CModuleVersion, or null, sorts before this object. When module and version match
-        /// and both groups are default, each reports -1 against the other.
+        /// and both groups are default, the group names decide the order.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -305,15 +305,15 @@ namespace IxveMex.eADMIT.Editors_v3
             {
                 if (_wmmv.versionName.Equals(cmv.WMMV.versionName))
                 {
-                    if (_wmmvg.defaultGroup)
+                    if (_wmmvg.defaultGroup && !cmv.WMMVG.defaultGroup)
                     {
                         return -1;
                     }
-                    if (cmv.WMMVG.defaultGroup)
+                    if (cmv.WMMVG.defaultGroup && !_wmmvg.defaultGroup)
                     {
                         return 1;
                     }
-                    // if neither one are default, then compare the group names
+                    // if neither or both are default, then compare the group names
                     return _wmmvg.groupName.CompareTo(cmv.WMMVG.groupName);
                 }
                 return _wmmv.versionName.CompareTo(cmv.WMMV.versionName);
