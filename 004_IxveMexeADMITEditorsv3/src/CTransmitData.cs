@@ -239,10 +239,11 @@ namespace IxveMex.eADMIT.Editors_v3
 					#region  case "Entities":
 					case "Entities":
 						// Entity, UDC, mapping and instance sections apply only to an enterprise
-						// server. Elsewhere the section is not consumed here, and the loop reads
-						// the same node again.
+						// server. Elsewhere the section is skipped.
 						if (_eServer.Data.IsEnterpriseServer)
 							DoEntityFieldsImport(tStruct, xReader);
+						else
+							xReader.Skip();
 						break;
 						#endregion 
 					#region  case "Folders":
@@ -254,12 +255,16 @@ namespace IxveMex.eADMIT.Editors_v3
 					case "NominatedUDCs":
 						if (_eServer.Data.IsEnterpriseServer)
 							DoUDCImport(tStruct, xReader);
+						else
+							xReader.Skip();
 						break;
 						#endregion 
 					#region  case "Mapping":
 					case "Mapping":
 						if (_eServer.Data.IsEnterpriseServer)
 							DoEquivalenciesImport(tStruct, xReader);
+						else
+							xReader.Skip();
 						break;
 						#endregion 
 					#region  case "Roles":
@@ -286,6 +291,8 @@ namespace IxveMex.eADMIT.Editors_v3
 					case "Instances":
 						if (_eServer.Data.IsEnterpriseServer)
 							DoInstanceDataImport(tStruct, xReader);
+						else
+							xReader.Skip();
 						break;
 						#endregion 
 					#region  case "ReportDefinitions":
@@ -354,6 +361,10 @@ namespace IxveMex.eADMIT.Editors_v3
 			}
 			catch (ThreadInterruptedException)
 			{
+			}
+			catch (Exception ex)
+			{
+				WriteLog(ex);
 			}
 			finally
 			{
@@ -1104,7 +1115,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
 				// With entities also imported, the deferred entities are defined here, after all
 				// mappings.
-				if(tStruct.IncludeEntities)
+				if(tStruct.IncludeEntities && _arwmeeDI != null)
 				{
 					_tArgs.Description = "Defining Exported Entities. Please Wait.";
 					OnProgressStatus(_tArgs);
@@ -2382,6 +2393,10 @@ namespace IxveMex.eADMIT.Editors_v3
 							{
 								AddFieldMapping(moduleVersion, xReader, emap.WMEM.enterpriseEntityName);
 							}
+							else
+							{
+								xReader.Skip();
+							}
 						}
 					}
 					catch (Exception exc)
@@ -2398,6 +2413,10 @@ namespace IxveMex.eADMIT.Editors_v3
 					if (!(xReader.IsEmptyElement))
 					{
 						AddFieldMapping(moduleVersion, xReader, emap.WMEM.enterpriseEntityName);
+					}
+					else
+					{
+						xReader.Skip();
 					}
 				}
 				xReader.ReadEndElement();

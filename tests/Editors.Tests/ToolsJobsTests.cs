@@ -80,6 +80,10 @@ namespace Editors.Tests
 				Assert.Equal(CTransform.ApplicationVersion.ToString(), doc.DocumentElement.GetAttribute("Version"));
 				Assert.NotNull(doc.SelectSingleNode("/AdminTool/Roles"));
 				Assert.NotNull(doc.SelectSingleNode("/AdminTool/GroupLevelAccess"));
+				// An entity mapped with no field mappings is written with an empty FieldMapping
+				// element, which the import must step over to reach the sections after Mapping.
+				((XmlElement)doc.SelectSingleNode("/AdminTool/Mapping/ModuleVersion/EntityMapping/Entity/FieldMapping")).IsEmpty = true;
+				doc.Save(file);
 
 				CRole analyst = null;
 				foreach (CRole role in eServer.SecurityData.GetRoles())
@@ -96,6 +100,7 @@ namespace Editors.Tests
 				CTransmitData data = new CTransmitData(eServer);
 				CTransmitData.TransmitStruct sections = new CTransmitData.TransmitStruct();
 				sections.IncludeUserAccounts = true;
+				sections.IncludeEquivalencies = true;
 				CDatasources inFile = data.GetImportDataSources(import);
 				sections.SelectedDS = new CDatasource[inFile.Count];
 				inFile.Values.CopyTo(sections.SelectedDS, 0);
