@@ -954,6 +954,7 @@ namespace IxveMex.eADMIT.Editors_v3
 					_fields.Remove(e.OldValue);
 					_fields.Add(e.NewValue, wmff);
 
+					if (wmff != null)
 					foreach(CWMEnterpriseField wmf in wmff.Values)
 					{
 						// Cached fields carry their entity name, which is used when later calls
@@ -1180,8 +1181,8 @@ namespace IxveMex.eADMIT.Editors_v3
 									wmfm = wmfmc[e.OldValue];
 									wmfmc.Remove(e.OldValue);
 								}
+								wmfmc.Add(e.NewValue, wmfm);
 							}
-							wmfmc.Add(e.NewValue, wmfm);
 						}
 					}
 				    
@@ -1437,7 +1438,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			{
 				if(wmmvg.defaultGroup)
 				{
-					string mvName = CModuleVersion.GetHashedName(cmv.WMMV, cmv.WMMVG);
+					string mvName = CModuleVersion.GetHashedName(cmv.WMMV, wmmvg);
 					defaultcmv = GetModuleVersions()[mvName]; 
 					break;
 				}
@@ -1772,8 +1773,8 @@ namespace IxveMex.eADMIT.Editors_v3
 
 			if(DlvEx != null && NDlvEx != null)
 			{
-				DlvEx.BeginUpdate();
-				NDlvEx.BeginUpdate();
+				ListViewState(DlvEx, true);
+				ListViewState(NDlvEx, true);
 
 				for(int i=0; i<numFields; i++)
 				{
@@ -1808,13 +1809,10 @@ namespace IxveMex.eADMIT.Editors_v3
 					}
 				}
                     
-				DlvEx.EndUpdate();
-				NDlvEx.EndUpdate();
-
 				// Clearing DataLoading tells the views that the load has finished. Both views were
 				// set to loading when they were created.
-				DlvEx.DataLoading = false;
-				NDlvEx.DataLoading = false;
+				ListViewState(DlvEx, false);
+				ListViewState(NDlvEx, false);
 			}
 		}
 
@@ -1822,6 +1820,30 @@ namespace IxveMex.eADMIT.Editors_v3
 		private void ListViewUpdate( ListViewEx LV, ListViewItem lvi )
 		{
 			LV.Items.Add(lvi);
+		}
+
+		delegate void ListViewStateHandler( ListViewEx LV, bool Begin );
+		private void ListViewState( ListViewEx LV, bool Begin )
+		{
+			try
+			{
+				if (LV.InvokeRequired)
+				{
+					LV.Invoke(new ListViewStateHandler(ListViewState), new object[]{LV, Begin});
+					return;
+				}
+				if (Begin)
+					LV.BeginUpdate();
+				else
+				{
+					LV.EndUpdate();
+					LV.DataLoading = false;
+				}
+			}
+			catch (Exception ex)
+			{
+				CDiagnostics.WriteLine("Callback_ModuleFields(ListViewState)", ex.Message);
+			}
 		}
 		#endregion
 
@@ -1964,13 +1986,19 @@ namespace IxveMex.eADMIT.Editors_v3
 		#region Mappings
 		private void UpdateMappings()
 		{
+			// The versions are copied under the lock. A request is skipped while another is in
+			// flight, so each version waits for the earlier requests to finish.
+			ArrayList versions = new ArrayList();
 			lock(this.GetModuleVersions().SyncRoot)
 			{
-				foreach (CModuleVersion mv in GetModuleVersions().Values)
-				{
-					CallModuleEntityMapping(mv);
-					CallModuleFieldMapping(mv);
-				}
+				versions.AddRange(GetModuleVersions().Values);
+			}
+			foreach (CModuleVersion mv in versions)
+			{
+				while (_autoRefresh && (_ModuleEntityMappingCallback || _ModuleFieldMappingCallback))
+					System.Threading.Thread.Sleep(100);
+				CallModuleEntityMapping(mv);
+				CallModuleFieldMapping(mv);
 			}
 		}
 
@@ -2078,8 +2106,7 @@ namespace IxveMex.eADMIT.Editors_v3
 		public void CallModuleEntityMapping( CModuleVersion mv )
 		{
 			// As with module fields, only one entity-mapping request runs at a time. A refresh
-			// pass therefore sends a request for at most one module version per call while an
-			// earlier one is pending.
+			// pass waits for a pending one before it asks for the next module version.
 			if (!_ModuleEntityMappingCallback)
 			{
 				_ModuleEntityMappingCallback = true;
@@ -2121,7 +2148,7 @@ namespace IxveMex.eADMIT.Editors_v3
 					if (mEntity == null)
 					{
 						mEntity = new CWmEntityMapping(wmem, mv);
-						wmemc.Add(wmem.enterpriseEntityName, mEntity);
+						wmemc[wmem.enterpriseEntityName] = mEntity;
 					}
 					else
 					{
@@ -2134,6 +2161,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			{
 				CDiagnostics.WriteLine("Callback_ModuleEntityMapping", ex.Message);
 				_lastEMSS_Error = ex;
+				return;
 			}
 
 			ArrayList mvsToPurge = new ArrayList();
@@ -2181,6 +2209,8 @@ namespace IxveMex.eADMIT.Editors_v3
 			{
                     foreach (CWmFieldMappingCollection wmfmc in wmfmcc.Values)
                     {
+                        if (wmfmc == null)
+                            continue;
                         foreach (CWmFieldMapping wmfm in wmfmc.Values)
                         {
                             if (wmfm != null)
@@ -2201,7 +2231,7 @@ namespace IxveMex.eADMIT.Editors_v3
 					if (efmc == null)
 					{
 						efmc = new CWmFieldMappingCollection();
-						wmfmcc.Add(wmfm.enterpriseEntityName, efmc);
+						wmfmcc[wmfm.enterpriseEntityName] = efmc;
 					}
 					
 					try
@@ -2211,7 +2241,7 @@ namespace IxveMex.eADMIT.Editors_v3
 						if (fm == null)
 						{
 							fm = new CWmFieldMapping(wmfm, mv);
-							efmc.Add(wmfm.enterpriseFieldName, fm);
+							efmc[wmfm.enterpriseFieldName] = fm;
 						}
 						else
 						{
@@ -2227,10 +2257,13 @@ namespace IxveMex.eADMIT.Editors_v3
 			{
 				CDiagnostics.WriteLine("Callback_ModuleFieldMapping", ex.Message);
 				_lastEMSS_Error = ex;
+				return;
 			}
 
                     foreach (CWmFieldMappingCollection wmfmc in wmfmcc.Values)
                     {
+                        if (wmfmc == null)
+                            continue;
                         ArrayList mvsToPurge = new ArrayList();
 
                         foreach (CWmFieldMapping wmfm in wmfmc.Values)
