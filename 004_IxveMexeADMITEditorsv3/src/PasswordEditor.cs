@@ -109,7 +109,7 @@ namespace IxveMex.eADMIT.Editors_v3
 							return context.PropertyDescriptor.GetValue(context.Instance).ToString();
 					}
 					else
-						return context.PropertyDescriptor.GetValue(context.Instance).ToString();
+						return value;
 				}
 			}
 			return value;
