@@ -773,7 +773,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
 			// With no instances, or when every lookup failed, return and leave both lists as they
 			// were.
-			if (members != null && members.Length > 0)
+			if (members != null && members.Length > 0 && wsGroupAccess != null)
 				_dualLB.SetSourceList(GetAvailableInstances(members, wsGroupAccess.fullkeys));
 			else
 				return;
