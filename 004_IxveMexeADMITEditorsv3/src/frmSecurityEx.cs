@@ -1153,6 +1153,8 @@ namespace IxveMex.eADMIT.Editors_v3
 			catch (Exception ex)
 			{
 				CDiagnostics.WriteLine("frmSecurityEX_Load", ex.Message, CDiagnostics.DiagnosticLevel.ERROR);
+				_IsLoading = false;
+				this.Visible = true;
 			}
 
 			// This runs even if loading threw, so the dual list is still laid out.
@@ -1403,8 +1405,8 @@ namespace IxveMex.eADMIT.Editors_v3
 						if (lvUpper.SelectedItems.Count > 1)
 							ValidSelection();
 
-						lvRoles.Enabled = true;
-						lvGroups.Enabled = true;
+						lvRoles.Enabled = !_isReadOnly;
+						lvGroups.Enabled = !_isReadOnly;
 						_usp = new CUserSecurityPrefs(u, _eServer, this.Server);
 						_usp.UserPrivileges = new ArrayList(_eServer.SecurityData.GetUserPrivileges(this.Server, u).Values);
 						_usp.UserGroups = _eServer.SecurityData.GetUserGroups(u, this.Server);
