@@ -1308,7 +1308,9 @@ namespace IxveMex.eADMIT.Editors_v3
                             }
                         }
 
-                        _eServer.SecurityData.UpdateDefaultGroup(this._user.WMU, cwms.WMS, GetEverybodyGroup(groups).WMG);
+                        CGroup everybodyGroup = GetEverybodyGroup(groups);
+                        if (everybodyGroup != null)
+                            _eServer.SecurityData.UpdateDefaultGroup(this._user.WMU, cwms.WMS, everybodyGroup.WMG);
                         if (_eServer.SecurityData.LastServerCallError != null)
                         {
                             Constants.ShowExceptionError(this.Text, _eServer.SecurityData.LastServerCallError);
@@ -1322,12 +1324,23 @@ namespace IxveMex.eADMIT.Editors_v3
                         foreach (CRole role in roles)
                         {
                             _eServer.SecurityData.RemoveUserRole(cwms, _user, role);
+                            if (_eServer.SecurityData.LastServerCallError != null)
+                            {
+                                Constants.ShowExceptionError(this.Text, _eServer.SecurityData.LastServerCallError);
+                                return;
+                            }
                         }
 
                         //remove the groups
                         foreach (CGroup grp in groups)
                         {
                             _eServer.SecurityData.RemoveUserGroup(cwms, _user, grp);
+                            // Everybody, the default group set above, stays: the server refuses to remove it.
+                            if (_eServer.SecurityData.LastServerCallError != null && grp.WMG.groupName != Constants.DEFAULT_GROUP_EVERYBODY)
+                            {
+                                Constants.ShowExceptionError(this.Text, _eServer.SecurityData.LastServerCallError);
+                                return;
+                            }
                         }
                         #endregion
 

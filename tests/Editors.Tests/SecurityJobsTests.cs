@@ -209,6 +209,28 @@ namespace Editors.Tests
 				Assert.Null(Find(sec.GetUsers(ent), "lee"));
 				Assert.True(sec.DeleteGroup(west));
 				Assert.Null(Find(sec.GetGroups(), "West Region"));
+
+				// frmSecurityProp's Apply copies the roles and groups the user has on the selected
+				// server to the user's other servers; Everybody, which the server keeps, stays.
+				CUser op = (CUser)Find(sec.GetUsers(ent), "operator");
+				sec.AddUserRole(ent, op, (CRole)Find(sec.GetRoles(), "Viewer"));
+				// The first box asks to go on; a second would report a refused change.
+				Func<Form, bool> answerYes = f =>
+				{
+					if (!f.GetType().Name.Contains("MessageBox")) return false;
+					f.DialogResult = DialogResult.Yes;
+					return true;
+				};
+				using (frmSecurityProp prop = new frmSecurityProp(eServer, op))
+				using (DialogDriver boxes = new DialogDriver(answerYes, answerYes))
+				{
+					prop.Show();
+					typeof(frmSecurityProp).GetMethod("btnApply_Click", Private).Invoke(prop, new object[] { prop, EventArgs.Empty });
+					Assert.Equal(1, boxes.Left);
+				}
+				CWmServer northServer = Server(eServer, "NORTH");
+				Assert.NotNull(Find(sec.GetUserRoles(op, northServer), "Viewer"));
+				Assert.NotNull(Find(sec.GetUserGroups(op, northServer), "North Region"));
 			}
 		}
 
