@@ -1401,10 +1401,13 @@ namespace IxveMex.eADMIT.Editors_v3
                     case EditType.None:
                         break;
                 }
-                // Throws if the lower list is empty after the delete. FillLowerPanel then rebuilds
+                // Skipped if the lower list is empty after the delete. FillLowerPanel then rebuilds
                 // the list and reselects its first row anyway.
-                lvLower.Items[0].Selected = true;
-                lvLower.Items[0].Focused = true;
+                if (lvLower.Items.Count > 0)
+                {
+                    lvLower.Items[0].Selected = true;
+                    lvLower.Items[0].Focused = true;
+                }
                 this.FillLowerPanel();
                 lvLower.Focus();
             }
@@ -1426,8 +1429,8 @@ namespace IxveMex.eADMIT.Editors_v3
                             break;
                         case EditType.Users:
                             // The cached _usp is reused while it is set. RefreshPropertyGrid
-                            // replaces it on every lower click, so it reflects the last clicked
-                            // pair.
+                            // replaces it on every lower click, or clears it while the grid is
+                            // hidden, so it reflects the last clicked pair.
                             if (_usp == null)
                             {
                                 CUser wmUser = lvUpper.SelectedItems[0].Tag as CUser;
@@ -1519,6 +1522,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			if (!propertyGrid1.Visible)
 			{
 				propertyGrid1.SelectedObject = null;
+				_usp = null;
 				return;
 			}
 
