@@ -846,7 +846,7 @@ namespace IxveMex.eADMIT.Editors_v3
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
         /// <summary>
-        /// Runs on a thread pool thread and touches lvDS directly; status must be the progress
+        /// Runs on a thread pool thread and reaches lvDS through RunOnUI; status must be the progress
         /// window, or the IProgressCallback calls fail.
         /// </summary>
         private void LoadDatasourceToDBII(object status)
@@ -865,55 +865,64 @@ namespace IxveMex.eADMIT.Editors_v3
                 p.ProcessedCount = CTransmitData.GetPercentage(progressValue, TOTAL_PROGRESS_STEPS);
 
                 p.Message = "Load Datasources";
-                p.TotalRecords = lvDS.CheckedItems.Count;
+                ListViewItem[] checkedItems = null;
+                int errorIdx = -1;
+                RunOnUI(delegate
+                {
+                    checkedItems = new ListViewItem[lvDS.CheckedItems.Count];
+                    lvDS.CheckedItems.CopyTo(checkedItems, 0);
+                    errorIdx = lvDS.Columns.IndexOf(colErrors);
+                });
+                p.TotalRecords = checkedItems.Length;
                 OnProgressStatus(p);
                 #region log start
                 string sTimeStamp = DateTime.Now.ToString("HHmmss");
                 string sDateStamp = DateTime.Now.ToString("yyyyMMdd");
                 string message;
-                int errorIdx = lvDS.Columns.IndexOf(colErrors);
                 _logFile = Path.Combine(_logPath, string.Format("DSLoad_{0}{1}{2}", sDateStamp, sTimeStamp, ".log"));
                 CLogging.WriteLog(_logFile, string.Format("Start Loading DataSources from File - {0}", DateTime.Now.ToString()), CDiagnostics.DiagnosticLevel.Info);
                 #endregion
                 message = "";
 
-                for (int i = 0; i < lvDS.CheckedItems.Count; i++)
+                for (int i = 0; i < checkedItems.Length; i++)
                 {
+                    ListViewItem item = checkedItems[i];
                     try
                     {
-                        CDatasource ds = lvDS.CheckedItems[i].Tag as CDatasource;
+                        CDatasource ds = item.Tag as CDatasource;
                         // The counter wraps at 100, so the bar restarts once more than 100 rows
                         // are checked, and it does not reflect the fraction of rows done.
                         progressValue = ProgressStepCounter++ % TOTAL_PROGRESS_STEPS;
                         p.ProcessedCount = CTransmitData.GetPercentage(progressValue, TOTAL_PROGRESS_STEPS);
                         p.Message = "Loading Datasource\nDS Name: " + ds.Name;
-                        p.TotalRecords = lvDS.CheckedItems.Count;
+                        p.TotalRecords = checkedItems.Length;
                         OnProgressStatus(p);
                         if (SaveDataSources(ds, out message))
                         {
-                            lvDS.CheckedItems[i].ImageIndex = 1;
+                            RunOnUI(delegate { item.ImageIndex = 1; });
                             // A non-empty message on success, such as an already-exists warning,
                             // is replaced by "Done."; an empty message stays empty.
                             if (message != "") message = "Done.";
                         }
                         else
                         {
-                            lvDS.CheckedItems[i].ImageIndex = 2;
+                            RunOnUI(delegate { item.ImageIndex = 2; });
                             _bHadErrors = true;
                         }
-                        lvDS.CheckedItems[i].SubItems[errorIdx].Text = Constants.StripRMIFromMessage(message.Trim());
+                        string cellText = Constants.StripRMIFromMessage(message.Trim());
+                        RunOnUI(delegate { item.SubItems[errorIdx].Text = cellText; });
                     }
                     catch (Exception eX)
                     {
                         CLogging.WriteLog(_logFile, eX);
-                        // A failed row is marked only when an abort is under way; otherwise the
-                        // exception goes to the log alone and the row keeps its previous image.
-                        if (callback.IsAborting)
+                        // A row that throws is logged and marked failed.
+                        string errText = Constants.StripRMIFromMessage(eX.Message.Trim());
+                        RunOnUI(delegate
                         {
-                            lvDS.CheckedItems[i].ImageIndex = 2;
-                            lvDS.CheckedItems[i].SubItems[errorIdx].Text = Constants.StripRMIFromMessage(eX.Message.Trim());
-                            _bHadErrors = true;
-                        }
+                            item.ImageIndex = 2;
+                            item.SubItems[errorIdx].Text = errText;
+                        });
+                        _bHadErrors = true;
                     }
                     // Abort is checked after each row, so the row in progress always completes
                     // before the loop stops.
@@ -940,6 +949,14 @@ namespace IxveMex.eADMIT.Editors_v3
             }
         }
 
+        private void RunOnUI(MethodInvoker action)
+        {
+            if (InvokeRequired)
+                Invoke(action);
+            else
+                action();
+        }
+
         private void OnProgressStatus(ProgressStruct progs)
         {
             if (callback != null)
@@ -964,8 +981,11 @@ namespace IxveMex.eADMIT.Editors_v3
             CDatasource matchedDS;
             sErrMsg = "";
 
-            lvDS.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+            RunOnUI(delegate
+            {
+                lvDS.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+            });
 
             // These defaults are applied to every imported datasource and override any values from
             // the file.
@@ -989,7 +1009,7 @@ namespace IxveMex.eADMIT.Editors_v3
                     sErrMsg = Constants.StripRMIFromMessage(_eServer.DatasourceData.LastServerCallError.Message.Trim());
                     // This early return leaves lvDS on the wait cursor; the worker does not reset
                     // it.
-                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    RunOnUI(delegate { this.Cursor = System.Windows.Forms.Cursors.Default; });
                     return false;
                 }
                 matchedDS = _eServer.DatasourceData.Datasouces[ds.Name];
@@ -1029,8 +1049,11 @@ namespace IxveMex.eADMIT.Editors_v3
                 CLogging.WriteLog(_logFile, sErrMsg, CDiagnostics.DiagnosticLevel.Warn);
                 rtnBool = false;
             }
-            lvDS.Cursor = System.Windows.Forms.Cursors.Default;
-            this.Cursor = System.Windows.Forms.Cursors.Default;
+            RunOnUI(delegate
+            {
+                lvDS.Cursor = System.Windows.Forms.Cursors.Default;
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+            });
             return rtnBool;
         }
         public struct ProgressStruct
