@@ -112,6 +112,11 @@ namespace IxveMex.eADMIT.Common
 					if (TL.Name != "Default")
 					{
 						Trace.Listeners.Remove(TL);
+						TextWriterTraceListener removed = TL as TextWriterTraceListener;
+						if (removed != null && removed.Writer != WinConsole.Out)
+						{
+							removed.Close();
+						}
 					}
 				}
 				WinConsole.Visible = false;   // Turn off the console
