@@ -148,9 +148,11 @@ namespace IxveMex.eADMIT.Common
 			switch(oForm.GetType().Name)
 			{
 				case "frmMain":
-					// Throws if frmMain has no active control; the error reaches the caller
-					// because it happens before the try.
-					sControl = oForm.ActiveControl.Name;
+					// sControl stays empty if frmMain has no active control.
+					if(oForm.ActiveControl != null)
+					{
+						sControl = oForm.ActiveControl.Name;
+					}
 					break;
 				default:
 					sControl = oForm.Name;
