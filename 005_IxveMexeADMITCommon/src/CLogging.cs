@@ -90,8 +90,8 @@ namespace IxveMex.eADMIT.Common
 			}
 			sMessage = sMessage = " Method: " + sMethodName + "\n" 
 				+ "   Error:  " + Constants.StripRMIFromMessage(objException.Message.ToString().Trim()) + sInnerExMsg + "\n"
-				+ "   Source:      " + objException.Source.ToString().Trim() + "\n"
-				+ "   Stack Trace: " + objException.StackTrace.ToString().Trim() + "\n";
+				+ "   Source:      " + (objException.Source == null ? "" : objException.Source.Trim()) + "\n"
+				+ "   Stack Trace: " + (objException.StackTrace == null ? "" : objException.StackTrace.Trim()) + "\n";
 
 			string sErrorKey = Constants.GetMessageErrorKey(objException.Message.ToString().Trim());
 			// Known user-level errors are logged as warnings with only the message; other errors
