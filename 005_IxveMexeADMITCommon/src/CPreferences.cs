@@ -72,6 +72,7 @@ namespace IxveMex.eADMIT.Common
 			catch
 			{
 				//doesnt exist, create it
+				_dom.RemoveAll();
 				XmlDeclaration xmlDec = _dom.CreateXmlDeclaration("1.0",null,null);
 				_dom.AppendChild(xmlDec);
 				XmlElement xmlEle = _dom.CreateElement(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
