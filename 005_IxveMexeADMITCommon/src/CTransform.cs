@@ -144,7 +144,7 @@ namespace IxveMex.eADMIT.Common
         {
             // Copies the input to the first free name, trying .BAK first and then .BA1, .BA2 and
             // so on. An existing backup is never overwritten, because File.Copy is called with
-            // overwrite false and any exception moves on to the next number. Returns the name
+            // overwrite false and a failure caused by an existing file moves on to the next number. Returns the name
             // actually written.
             string sBackFile = "";
             int iCount;
@@ -189,6 +189,10 @@ namespace IxveMex.eADMIT.Common
                 }
                 catch (Exception)
                 { 
+                    if (!File.Exists(sBackFile))
+                    {
+                        throw;
+                    }
                     iCount++;
                 }
 
