@@ -110,10 +110,10 @@ namespace IxveMex.eADMIT.Common
 			int j = amtch.Length;
 			// Text ending in CRLF splits into one empty item too many, and that item is dropped.
 			// For example, "a\tb\r\nc\td\r\n" splits into 3 items and 2 are kept.
-			if (Delim == _crLfDelim)
+			if (Delim == _crLfDelim && amtch[amtch.Length-1].Length == 0)
 				j--;
-			// Text with no CRLF splits into 1 item and drops to 0. It is restored as a single row
-			// when that item is not empty.
+			// Text with no CRLF splits into 1 item and is kept as a single row when that item is
+			// not empty.
 			if (j == 0)
 			{
 				try
@@ -454,7 +454,7 @@ namespace IxveMex.eADMIT.Common
 						for (r=0;r<RowValues.Length;r++)
 						{
 							ColValues = _tabDelim.Split(RowValues[r]);
-							for (c=0;c<ColValues.Length;c++)
+							for (c=0;c<ColValues.Length && c<_data.GetLength(1);c++)
 							{
 								_data[r,c] = ColValues[c];
 							}
