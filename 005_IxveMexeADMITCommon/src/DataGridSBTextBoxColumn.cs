@@ -50,13 +50,14 @@ namespace IxveMex.eADMIT.Common
 				{
 					try
 					{
-						// A single character that parses as a number is swallowed; one that fails
-						// to parse stays in the box and is only traced.
+						// A single character that parses as a number stays in the box; one that
+						// fails to parse is swallowed and traced.
 						float.Parse(e.KeyChar.ToString());
-						e.Handled = true;
+						e.Handled = false;
 					}
 					catch(FormatException)
 					{
+						e.Handled = true;
 						Trace.WriteLine("You did not enter a number.");
 					}
 					catch(Exception ex)
@@ -72,10 +73,11 @@ namespace IxveMex.eADMIT.Common
 					try
 					{
 						int.Parse(e.KeyChar.ToString());
-						e.Handled = true;
+						e.Handled = false;
 					}
 					catch(FormatException)
 					{
+						e.Handled = true;
 						Trace.WriteLine("You did not enter a number.");
 					}
 					catch(Exception ex)
@@ -113,7 +115,14 @@ namespace IxveMex.eADMIT.Common
 			if(this._isEditing)
 			{
 				// Writes the trimmed text, while Commit writes it untrimmed.
-				base.SetColumnValueAtRow(this._source, this._rowNum, this.TextBox.Text.Trim());
+				try
+				{
+					base.SetColumnValueAtRow(this._source, this._rowNum, this.TextBox.Text.Trim());
+				}
+				catch(Exception ex)
+				{
+					Trace.WriteLine("Caught an error setting the column\n\n" + ex.Message);
+				}
 				this._isEditing = false;
 				this.Invalidate();
 			}
@@ -164,8 +173,8 @@ namespace IxveMex.eADMIT.Common
 		}
 		protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, System.Windows.Forms.CurrencyManager source, int rowNum, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, bool alignToRight)
 		{
-			object cellValue = base.GetColumnValueAtRow(source, rowNum);
-			string str = cellValue.ToString();
+			object cellValue = this.GetColumnValueAtRow(source, rowNum);
+			string str = cellValue == null ? "" : cellValue.ToString();
 			System.Drawing.Brush brush = this.GetCellBackgroundBrush(source, rowNum, str, backBrush);
 			base.Paint (g, bounds, source, rowNum, brush, foreBrush, alignToRight);
 		}
