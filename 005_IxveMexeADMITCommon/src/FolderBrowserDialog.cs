@@ -26,6 +26,7 @@ internal struct BrowseInfo
 	/// </summary>
 	[MarshalAs(UnmanagedType.FunctionPtr)] public BrowseCallBackProc callback; 
 	public IntPtr lparam; 
+	public int image; 
 } 
 #endregion
 
