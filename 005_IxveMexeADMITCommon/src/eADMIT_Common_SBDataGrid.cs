@@ -278,7 +278,7 @@ namespace IxveMex.eADMIT.Common {
 							// Off the grid after a horizontal move, the grid scrolls right by one
 							// column width; the column index stops at the last column so it never
 							// passes the column count.
-							if(_mouseUpCol<TableStyles[0].GridColumnStyles.Count) {
+							if(TableStyles.Count>0 && _mouseUpCol<TableStyles[0].GridColumnStyles.Count) {
 								// mouse down and out of control, selecting right, autoscroll to right
 								Rectangle rect = this.GetCellBounds(0, _mouseUpCol);
 								if(this.HorizScrollBar.Value+rect.Width<=(this.HorizScrollBar.Maximum)) {
@@ -385,7 +385,7 @@ namespace IxveMex.eADMIT.Common {
 
 		private void SetRowHeaderWidth() {
 			int topRow = GridTopRow();
-			if(topRow < 0) return; // abort if no DataSource
+			if(topRow < 0 || TableStyles.Count == 0) return; // abort if no DataSource
 			DataGridTableStyle ts = this.TableStyles[0];
 			DataGridColumnStyle cs = ts.GridColumnStyles[0];
 			int firstColWidth = cs.Width;
@@ -415,7 +415,7 @@ namespace IxveMex.eADMIT.Common {
 		// called from overloaded DataGrid::OnPaint
 		private void PaintRowHeaders(PaintEventArgs pe) {
 			int topRow = GridTopRow();
-			if(topRow < 0) return; // abort if no DataSource
+			if(topRow < 0 || TableStyles.Count == 0) return; // abort if no DataSource
 			// paint row headers if necessary
 			DataGridTableStyle ts = this.TableStyles[0];
 			DataGridColumnStyle cs = ts.GridColumnStyles[0];
