@@ -291,8 +291,7 @@ namespace IxveMex.eADMIT.Editors_v3
 		}
 	
 		/// <summary>
-		/// Errors are logged and not thrown, so a failed write can leave partial XML in the writer
-		/// without the caller knowing.
+		/// Errors are logged and then passed on, so the caller knows that the output is incomplete.
 		/// </summary>
 		public void Serialize(XmlTextWriter writer)
 		{
@@ -304,6 +303,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			catch (Exception ex)
 			{
 				CDiagnostics.WriteLine("CDatasource.Serialize", ex.Message,CDiagnostics.DiagnosticLevel.ERROR);
+				throw;
 			}
 		}
 

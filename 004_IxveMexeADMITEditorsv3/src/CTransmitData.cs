@@ -1790,7 +1790,14 @@ namespace IxveMex.eADMIT.Editors_v3
 					// are exported.
 					if (cDS.WmDSV.configuredOnEnterpriseServer && !(cDS.WmDSV.deleted))
 					{
-						cDS.Serialize(xWriter);
+						try
+						{
+							cDS.Serialize(xWriter);
+						}
+						catch (Exception exc)
+						{
+							WriteLog(exc);
+						}
 						_tArgs.Description = "Processing Datasource: " + cDS.Name + " Record No.: " + i++;
 						OnProgressStatus(_tArgs);
 					}
