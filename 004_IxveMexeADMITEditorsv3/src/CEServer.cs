@@ -453,6 +453,7 @@ namespace IxveMex.eADMIT.Editors_v3
 			}
 			catch(System.Exception e)
 			{
+				this._privileges = new Hashtable();
 				message = e.Message;
 				message = Constants.GetMessageFromLocalizedError(message);
 				CDiagnostics.WriteLine( "UserHasPermissions", message, CDiagnostics.DiagnosticLevel.Error );

@@ -440,6 +440,19 @@ namespace Editors.Tests
 				Assert.Contains("guest", err);
 				Assert.Equal(0, guest.Privileges.Count);
 			}
+
+			// A privilege lookup that fails, here because the server stopped after the password
+			// check, refuses the user in the same way.
+			CEServer admin;
+			using (StandInServer server = new StandInServer())
+			{
+				admin = new CEServer("admin", "admin", server.Url);
+				string err;
+				Assert.True(admin.IsUserAuthenticated(out err), err);
+			}
+			string refused;
+			Assert.False(admin.UserHasPermissions(out refused));
+			Assert.Contains("admin", refused);
 		}
 
 		[Fact]
