@@ -98,7 +98,7 @@ namespace IxveMex.eADMIT.Common
 		const string HttpVersion10 = "HttpVersion10";
 		const string HttpVersion11 = "HttpVersion11";
 		/// <summary>
-		/// Set by the static constructor in Constants.2.cs from the HttpConnectionKeepAlive and
+		/// Set by the static constructor in Constants.Resources.cs from the HttpConnectionKeepAlive and
 		/// HttpConnectionProtocolVersion settings.
 		/// </summary>
 		static public readonly bool APP_HTTP_CONNECTION_KEEPALIVE;
