@@ -32,10 +32,9 @@ from xml.sax.saxutils import escape
 ROOT = os.path.abspath(os.path.join(os.path.dirname(__file__), '..', '..'))
 HERE = os.path.dirname(os.path.abspath(__file__))
 
-V1 = '003_IxveMex/src/IxveMex/eADMIT/Editors_v1/'
-V3 = '004_IxveMexeADMITEditorsv3/src/'
-CM = '005_IxveMexeADMITCommon/src/'
-EX = '001_IxveMexeADMIT/src/'
+V3 = 'IxveMex.eADMIT.Editors_v3/src/'
+CM = 'IxveMex.eADMIT.Common/src/'
+EX = 'IxveMex.eADMIT/src/'
 NS1, NS3, NSC = 'IxveMex.eADMIT', 'IxveMex.eADMIT.Editors_v3', 'IxveMex.eADMIT.Common'
 
 # class (as typeof spells it), namespace after the join, source files, output resx
@@ -44,7 +43,7 @@ FORMS = [
     ('frmAbout', NS1, [EX + 'frmAbout.cs'], EX + 'frmAbout.resx'),
     ('frmLogin', NSC, [CM + 'frmLogin.cs'], CM + 'frmLogin.resx'),
     ('wizTrafficCacheProperties', NSC,
-     [CM + 'wizTrafficCacheProperties.cs', CM + 'wizTrafficCacheProperties.2.cs', CM + 'wizTrafficCacheProperties.3.cs'],
+     [CM + 'wizTrafficCacheProperties.cs', CM + 'wizTrafficCacheProperties.Designer.cs', CM + 'wizTrafficCacheProperties.Events.cs'],
      CM + 'wizTrafficCacheProperties.resx'),
     ('DualListBox', NSC, [CM + 'DualListBox.cs'], CM + 'DualListBox.resx'),
     ('frmSecurityEX', NS3, [V3 + 'frmSecurityEx.cs'], V3 + 'frmSecurityEx.resx'),
@@ -52,7 +51,7 @@ FORMS = [
     ('frmInstanceSecurity', NS3, [V3 + 'frmInstanceSecurity.cs'], V3 + 'frmInstanceSecurity.resx'),
     ('frmSecurityServers', NS3, [V3 + 'frmSecurityServers.cs'], V3 + 'frmSecurityServers.resx'),
     ('wizLoadDatasources', NS3, [V3 + 'wizLoadDatasources.cs'], V3 + 'wizLoadDatasources.resx'),
-] + [(c, NS3, [V1 + c + '.cs'] + ([V1 + c + '.designer.cs'] if c == 'frmEquivMap' else []), V1 + c + '.resx') for c in [
+] + [(c, NS3, [V3 + c + '.cs'] + ([V3 + c + '.designer.cs'] if c == 'frmEquivMap' else []), V3 + c + '.resx') for c in [
     'frmAgentDatasources', 'frmDatasources', 'frmEquivMap', 'frmLDAPUsers', 'frmSecurityRoles', 'frmUDC',
     'frmSecurity', 'frmAgentActivityLog', 'wizAddDatasource', 'wizAddRole', 'wizAddUser', 'wizCopyMapping',
     'wizImport', 'wizModifyKey', 'wizNewDatasource', 'wizNewLDAPUser', 'wizUDCPromote', 'wizUDCPublishing',
@@ -1005,9 +1004,8 @@ def write_resx(path, entries):
 # the Messages table
 
 MESSAGES_TSV = os.path.join(HERE, 'messages.tsv')
-MESSAGES_RESX = '005_IxveMexeADMITCommon/src/Resources/Messages.resx'
-CODE_DIRS = ['001_IxveMexeADMIT/src', '005_IxveMexeADMITCommon/src', '004_IxveMexeADMITEditorsv3/src',
-             '003_IxveMex/src/IxveMex/eADMIT/Editors_v1']
+MESSAGES_RESX = 'IxveMex.eADMIT.Common/src/Resources/Messages.resx'
+CODE_DIRS = ['IxveMex.eADMIT/src', 'IxveMex.eADMIT.Common/src', 'IxveMex.eADMIT.Editors_v3/src']
 
 
 def read_messages():
@@ -1022,14 +1020,11 @@ def read_messages():
 
 
 def built_files():
-    """The .cs files the three projects compile (the 003 ones as the Editors csproj lists them)."""
+    """The .cs files the three projects compile."""
     files = []
-    for d in CODE_DIRS[:3]:
+    for d in CODE_DIRS:
         for root, _, fs in os.walk(os.path.join(ROOT, d)):
             files += [os.path.join(root, f) for f in fs if f.endswith('.cs')]
-    proj = open(os.path.join(ROOT, '004_IxveMexeADMITEditorsv3/IxveMex.eADMIT.Editors_v3.csproj'), encoding='utf-8').read()
-    for m in re.finditer(r'<Compile Include="\.\./(003_IxveMex/[^"]+)"', proj):
-        files.append(os.path.join(ROOT, m.group(1)))
     return files
 
 
@@ -1164,7 +1159,7 @@ def write_messages():
 
 TABLES_TSV = os.path.join(HERE, 'tables.tsv')
 TABLES_NS = 'IxveMex.eADMIT.Common.Resources.'
-TABLES_DIR = '005_IxveMexeADMITCommon/src/Resources/'
+TABLES_DIR = 'IxveMex.eADMIT.Common/src/Resources/'
 
 
 def _classes(text):
@@ -1262,8 +1257,8 @@ def write_tables():
 # ---------------------------------------------------------------------------------------------
 # placeholder art: the embedded application icon and the entity icons read from disk
 
-APP_ICON = '005_IxveMexeADMITCommon/src/Resources/eADMIT Data Manager.ico'
-ENTITY_ICON_DIR = '004_IxveMexeADMITEditorsv3/Graphics/Icons/Entities'
+APP_ICON = 'IxveMex.eADMIT.Common/src/Resources/eADMIT Data Manager.ico'
+ENTITY_ICON_DIR = 'IxveMex.eADMIT.Editors_v3/Graphics/Icons/Entities'
 # CEntityIcons names (file name = icon key), each a flat colour square
 ENTITY_ICONS = {'Unknown': (200, 200, 200), 'Reportable': (60, 160, 60), 'Notreportable': (150, 150, 150),
                 'EntityDisabled': (220, 220, 220), 'Field': (70, 110, 200), 'Field_D': (170, 185, 220),
@@ -1310,18 +1305,18 @@ def write_art():
 # Resources.props beside each csproj: every table with an explicit LogicalName, and the files the
 # program reads from disk next to the exe
 
-PROJECTS = {NS1: '001_IxveMexeADMIT', NSC: '005_IxveMexeADMITCommon', NS3: '004_IxveMexeADMITEditorsv3'}
+PROJECTS = {NS1: 'IxveMex.eADMIT', NSC: 'IxveMex.eADMIT.Common', NS3: 'IxveMex.eADMIT.Editors_v3'}
 EXTRA = {
-    '005_IxveMexeADMITCommon': [
+    'IxveMex.eADMIT.Common': [
         ('EmbeddedResource', MESSAGES_RESX, 'IxveMex.eADMIT.Common.Resources.Messages.resources'),
         ('EmbeddedResource', APP_ICON, 'IxveMex.eADMIT.Common.eADMIT Data Manager.ico'),
     ] + [('EmbeddedResource', TABLES_DIR + t + '.resx', TABLES_NS + t + '.resources')
          for t in ('CDatasource', 'CEntity', 'CField', 'CRole', 'CUser')] + [
-        ('None', '005_IxveMexeADMITCommon/Templates/*.xslt', 'Templates'),
-        ('None', '005_IxveMexeADMITCommon/Help/*.html', 'Help'),
+        ('None', 'IxveMex.eADMIT.Common/Templates/*.xslt', 'Templates'),
+        ('None', 'IxveMex.eADMIT.Common/Help/*.html', 'Help'),
     ],
-    '004_IxveMexeADMITEditorsv3': [
-        ('EmbeddedResource', V1 + 'Resources/AgentActivityLogDT.xsd', 'IxveMex.eADMIT.Editors_v3.Resources.AgentActivityLogDT.xsd'),
+    'IxveMex.eADMIT.Editors_v3': [
+        ('EmbeddedResource', V3 + 'Resources/AgentActivityLogDT.xsd', 'IxveMex.eADMIT.Editors_v3.Resources.AgentActivityLogDT.xsd'),
         ('None', ENTITY_ICON_DIR + '/*.ico', 'Graphics/Icons/Entities'),
     ],
 }
