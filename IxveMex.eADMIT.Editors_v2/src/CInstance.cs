@@ -31,7 +31,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             {
                 // Unhook the handler before clearing so the clear raises no change events back
                 // into the instance data.
-                _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+                _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanging);
                 _dataTable.Clear();
                 _dataTable.Dispose();
                 _dataTable = null;
@@ -101,7 +101,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             }
             // Detach the handler while the table is rebuilt so loading rows does not fire change
             // events; it is attached again at the end.
-            _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+            _dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanging);
             _dataTable.Clear();
             int numKeys = 0;
             int numLocals = 0;
@@ -233,7 +233,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             }
             if (_dataTable != null)
             {
-                _dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanged);
+                _dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanging);
             }
         }
 
@@ -280,7 +280,7 @@ namespace IxveMex.eADMIT.Editors_v2{
 
         public void SaveChanges()
         {
-            // In auto-save mode each edit was already pushed by dt_ColumnChanged, so only the
+            // In auto-save mode each edit was already pushed by dt_ColumnChanging, so only the
             // table's row states need accepting.
             if (_autoSave)
                 _dataTable.AcceptChanges();
@@ -339,7 +339,7 @@ namespace IxveMex.eADMIT.Editors_v2{
         
         public event InstanceColumnChangeHandler InstanceColumnChange;
 
-        private void dt_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+        private void dt_ColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
             // Logs the first column's value as the row label, normally the first key.
             CDiagnostics.WriteLine("dt_ColumnChanged", string.Format("{0} Value: {1}   Row:{2}", e.Column.ColumnName, e.ProposedValue, e.Row[0].ToString()), CDiagnostics.DiagnosticLevel.Detail);
@@ -469,7 +469,7 @@ namespace IxveMex.eADMIT.Editors_v2{
 			_wmInstanceData = (WmInstanceData) serializer.Deserialize(reader);
 			if (_dataTable != null)
 			{
-				_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+				_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanging);
 				_dataTable.Clear();
 				_dataTable.Columns.Clear();
 			}

@@ -56,7 +56,7 @@ namespace IxveMex.eADMIT.Editors_v3
                 if (_dataTable != null)
                 {
                     _dataTable.ColumnChanging -=
-                        new DataColumnChangeEventHandler(dt_ColumnChanged);
+                        new DataColumnChangeEventHandler(dt_ColumnChanging);
                     _dataTable.Clear();
                     _dataTable.Dispose();
                     _dataTable = null;
@@ -137,7 +137,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
             // Detached while the table is rebuilt, so loading rows does not echo back as edits.
             _dataTable.ColumnChanging -=
-                new DataColumnChangeEventHandler(dt_ColumnChanged);
+                new DataColumnChangeEventHandler(dt_ColumnChanging);
 
             _dataTable.Clear();
 
@@ -288,7 +288,7 @@ namespace IxveMex.eADMIT.Editors_v3
 
             if (_dataTable != null)
             {
-                _dataTable.ColumnChanging += new System.Data.DataColumnChangeEventHandler(this.dt_ColumnChanged);
+                _dataTable.ColumnChanging += new System.Data.DataColumnChangeEventHandler(this.dt_ColumnChanging);
             }
             
             return;
@@ -429,7 +429,7 @@ namespace IxveMex.eADMIT.Editors_v3
             _dataTable.RejectChanges();
         }
 
-        private void dt_ColumnChanged(object sender, System.Data.DataColumnChangeEventArgs e)
+        private void dt_ColumnChanging(object sender, System.Data.DataColumnChangeEventArgs e)
         {
             CDiagnostics.WriteLine("dt_ColumnChanged", string.Format("{0} Value: {1}   Row:{2}",
                 e.Column.ColumnName, e.ProposedValue, e.Row[0].ToString()),

@@ -46,7 +46,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				{
 					// The handler is unhooked before Clear so that clearing the rows raises no
 					// change back into the stored record.
-					_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+					_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanging);
 					_dataTable.Clear();
 					_dataTable.Dispose();
 					_dataTable = null;
@@ -121,7 +121,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			// The handler is removed here and only re-added after rows are loaded and accepted.
 			// Filling the table would otherwise write each cell straight back into the record it
 			// came from.
-			_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanged);
+			_dataTable.ColumnChanging -= new DataColumnChangeEventHandler(dt_ColumnChanging);
 			_dataTable.Clear();
 
 			int keyFieldCount = 0;
@@ -303,7 +303,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			//
 			if(_dataTable != null)
 			{
-				_dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanged);
+				_dataTable.ColumnChanging += new DataColumnChangeEventHandler(dt_ColumnChanging);
 			}
 		}	// FillDataTable
 
@@ -383,7 +383,7 @@ namespace IxveMex.eADMIT.Editors_v1
 		{
 			if(_autoSave)
 			{	// not much to do
-				// With auto-save on, every edit was already written by dt_ColumnChanged, so only
+				// With auto-save on, every edit was already written by dt_ColumnChanging, so only
 				// the row states need resetting.
 				_dataTable.AcceptChanges();
 				return;
@@ -456,7 +456,7 @@ namespace IxveMex.eADMIT.Editors_v1
 		/// </summary>
 		/// <param name="sender">DataTable</param>
 		/// <param name="e">Event Arguments</param>
-		private void dt_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+		private void dt_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{
 			CDiagnostics.WriteLine("dt_ColumnChanged",
 				string.Format("{0} Value: {1}   Row:{2}",
@@ -508,7 +508,7 @@ namespace IxveMex.eADMIT.Editors_v1
 					SetInstanceValue(instItem, col, oldValue);
 				}	// Catch
 			}	// if autosave
-		}	// dt_ColumnChanged
+		}	// dt_ColumnChanging
 		
 		/// <summary>
 		/// The column number is mapped onto the item's own arrays by their lengths, which must
