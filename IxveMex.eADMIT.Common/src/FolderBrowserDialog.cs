@@ -199,7 +199,36 @@ public enum ConsoleColor : short
 }
 #endregion
 
+#region Delegate event arguments
+/// <summary>
+/// Summary description for FolderSelChangedEventArgs.
+/// </summary>
+public class FolderSelChangedEventArgs : EventArgs
+{
+}
+
+/// <summary>
+/// Summary description for IUnknownObtainedEventArgs.
+/// </summary>
+public class IUnknownObtainedEventArgs : EventArgs
+{
+}
+
+/// <summary>
+/// Summary description for ValidateFailedEventArgs.
+/// </summary>
+public class ValidateFailedEventArgs : EventArgs
+{
+}
+#endregion
+
 #region Delegate declarations
+public delegate void FolderSelChangedEventHandler(object sender, FolderSelChangedEventArgs e);
+
 public delegate void DataGridSelectionChangingEventHandler(object sender, DataGridSelectionChangingEventArgs e);
+	
+public delegate void IUnknownObtainedEventHandler(object sender, IUnknownObtainedEventArgs args);
+
+public delegate void ValidateFailedEventHandler(object sender, ValidateFailedEventArgs args);
 #endregion
 }
