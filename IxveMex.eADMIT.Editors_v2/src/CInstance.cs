@@ -460,6 +460,7 @@ namespace IxveMex.eADMIT.Editors_v2{
             catch (System.Exception e)
             {
                 CDiagnostics.WriteLine("CInstance.Serialize", e.Message, CDiagnostics.DiagnosticLevel.Important);
+                throw;
             }
         }
 

@@ -34,7 +34,7 @@ namespace IxveMex.eADMIT.Editors_v2{
 			innerHash = new Hashtable(codeProvider, comparer);
 		}
 
-		public CInstanceCollection(int capacity, int loadFactor){
+		public CInstanceCollection(int capacity, float loadFactor){
 			innerHash = new Hashtable(capacity, loadFactor);
 		}
 

@@ -237,8 +237,8 @@ namespace IxveMex.eADMIT.Editors_v2
 		}
 
 		/// <summary>
-		/// Write failures are only logged, so the caller gets no exception and the writer may hold
-		/// a partial element.
+		/// Write failures are logged and rethrown to the caller; the writer may hold a partial
+		/// element.
 		/// </summary>
 		public void Serialize(XmlTextWriter writer)
 		{
@@ -250,12 +250,12 @@ namespace IxveMex.eADMIT.Editors_v2
 			catch(Exception ex)
 			{
 				CDiagnostics.WriteLine("CWMEnterpriseEntity.Serialize", ex.Message, CDiagnostics.DiagnosticLevel.error);
+				throw;
 			}
 		}
 
 		/// <summary>
-		/// Unlike Serialize, errors are not caught here and reach the caller; on failure _wme keeps
-		/// its old value.
+		/// As in Serialize, errors reach the caller; on failure _wme keeps its old value.
 		/// </summary>
 		public void Deserialize(XmlTextReader reader)
 		{

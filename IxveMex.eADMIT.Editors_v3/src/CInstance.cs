@@ -560,7 +560,7 @@ namespace IxveMex.eADMIT.Editors_v3
         }
 
         /// <summary>
-        /// Errors are only logged, so a failed write can leave partial XML in the writer.
+        /// Errors are logged and rethrown; a failed write can leave partial XML in the writer.
         /// </summary>
         public void Serialize(XmlTextWriter writer)
         {
@@ -572,6 +572,7 @@ namespace IxveMex.eADMIT.Editors_v3
             catch (Exception exc)
             {
                 CDiagnostics.WriteLine("CInstance.Serialize", exc.Message, CDiagnostics.DiagnosticLevel.Normal);
+                throw;
             }
         }
 

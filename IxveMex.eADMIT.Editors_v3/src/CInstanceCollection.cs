@@ -52,10 +52,8 @@ namespace IxveMex.eADMIT.Editors_v3
             innerHash = new Hashtable(codeProvider, comparer);
         }
 
-        public CInstanceCollection(int capacity, int loadFactor)
+        public CInstanceCollection(int capacity, float loadFactor)
         {
-            // This int load factor is passed on as a float; the Hashtable accepts values from 0.1
-            // to 1.0 only, so any whole number but 1 throws.
             innerHash = new Hashtable(capacity, loadFactor);
         }
 

@@ -1697,8 +1697,9 @@ namespace IxveMex.eADMIT.Editors_v3
 		{
 			if ( mv != null && mve != null )
 			{
-				// Only one field request is in flight at a time. A call made while one is pending
-				// is ignored, and this flag is reset when the callback runs.
+				// Only one asynchronous field request is in flight at a time. A call made while one
+				// is pending fetches its fields synchronously, and this flag is reset when the
+				// callback runs.
 				if (!_ModuleFieldsCallback)
 				{
 					_ModuleFieldsCallback = true;
@@ -1710,11 +1711,20 @@ namespace IxveMex.eADMIT.Editors_v3
 
 					this._EMSS.BegingetModuleVersionFields(mv.WMMV, mve.WMMVE, ac, ars);
 				}
+				else
+				{
+					ModuleFieldsCallbackAsyncState ars = new ModuleFieldsCallbackAsyncState();
+					ars.mv = mv;
+					ars.mve = mve;
+
+					this.Callback_ModuleFields(this._EMSS.BegingetModuleVersionFields(mv.WMMV, mve.WMMVE, null, ars));
+				}
 			}
 		}
 
 		/// <summary>
-		/// Runs on the thread that completes the asynchronous web call, not on the UI thread.
+		/// Runs on the thread that completes the asynchronous web call, or on the caller's thread
+		/// when CallModuleFields fetches synchronously.
 		/// </summary>
 		public void Callback_ModuleFields( IAsyncResult ar )
 		{

@@ -317,13 +317,14 @@ namespace IxveMex.eADMIT.Editors_v3
             try 
             {
                 XmlSerializer serializer = Serializer();
-                // Failures are logged and swallowed, so the caller is not told, and the writer may
-                // hold a partly written element.
+                // Failures are logged and rethrown, so the caller is told; the writer may hold a
+                // partly written element.
                 serializer.Serialize(writer, _wme);
             }
             catch (System.Exception e)
             {
                 CDiagnostics.WriteLine("CWMEnterpriseEntity.Serialize", e.Message, CDiagnostics.DiagnosticLevel.Error);
+                throw;
             }
         }
         

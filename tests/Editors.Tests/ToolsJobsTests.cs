@@ -8,13 +8,14 @@ using System.Xml;
 using IxveMex.eADMIT;
 using IxveMex.eADMIT.Common;
 using IxveMex.eADMIT.Editors_v3;
+using IxveMex.UtilityLibrary.WinControls;
 using Xunit;
 
 namespace Editors.Tests
 {
 	/// <summary>
-	/// The tools and help jobs: export and import, holidays, options, About, and the version
-	/// transform of import files.
+	/// The tools and help jobs: export and import, holidays, options, About, the version
+	/// transform of import files, and the module field lists of the mapping editor.
 	/// </summary>
 	public class ToolsJobsTests : IDisposable
 	{
@@ -150,6 +151,36 @@ namespace Editors.Tests
 				Assert.Equal(before + 1, after.Length);
 				Assert.DoesNotContain("2031-03-01", after);
 				Assert.Contains("2031-03-02", after);
+			}
+		}
+
+		[Fact]
+		public void FieldListsOfTwoEntitiesOpenedTogetherBothFill()
+		{
+			// The second entity is asked for while the first one's field request is pending. Each
+			// entity has its pair of list views, as GetModuleFieldListView makes them.
+			using (StandInServer server = new StandInServer())
+			{
+				EnterpriseData data = Login(server).Data;
+				CModuleVersion mv = null;
+				foreach (CModuleVersion each in data.GetModuleVersions().Values)
+					if (each.WMMVG.defaultGroup)
+						mv = each;
+				List<ListViewEx> views = new List<ListViewEx>();
+				foreach (string entity in new string[] { "SWITCH", "CELL" })
+				{
+					ListViewEx dimension = new ListViewEx(), other = new ListViewEx();
+					dimension.DataLoading = other.DataLoading = true;
+					mv.DimensionFieldLVs.Add(entity, dimension);
+					mv.NonDimensionFieldLVs.Add(entity, other);
+					views.Add(dimension);
+					views.Add(other);
+				}
+				data.CallModuleFields(mv, data.GetModuleEntities(mv.MVGName)["SWITCH"]);
+				data.CallModuleFields(mv, data.GetModuleEntities(mv.MVGName)["CELL"]);
+				for (int i = 0; i < 100 && views.Exists(v => v.DataLoading); i++)
+					Thread.Sleep(100);
+				Assert.Equal(new int[] { 2, 0, 1, 3 }, views.ConvertAll(v => v.Items.Count).ToArray());
 			}
 		}
 

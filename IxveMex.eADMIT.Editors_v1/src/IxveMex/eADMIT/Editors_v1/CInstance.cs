@@ -608,8 +608,8 @@ namespace IxveMex.eADMIT.Editors_v1
 			try
 			{
 				XmlSerializer serializer = Serializer();
-				// A failure is only logged and is not rethrown, so the caller cannot tell that the
-				// output is incomplete.
+				// A failure is logged and rethrown, so the caller can tell that the output is
+				// incomplete.
 				serializer.Serialize(writer, _wmInstanceData);
 			}
 			catch(Exception e)
@@ -617,6 +617,7 @@ namespace IxveMex.eADMIT.Editors_v1
 				CDiagnostics.WriteLine("CInstance.Serialize", 
 					e.Message,
 					CDiagnostics.DiagnosticLevel.Error);
+				throw;
 			}
 		}	// Serialize
 		

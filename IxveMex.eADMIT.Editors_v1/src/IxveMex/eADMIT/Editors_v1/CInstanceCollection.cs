@@ -75,10 +75,8 @@ namespace IxveMex.eADMIT.Editors_v1
 		/// Creates a new, empty collection with the specified initial capacity and 
 		/// load factor, and default hash code provider and default comparer.
 		/// </summary>
-		public CInstanceCollection(int capacity, int loadFactor)
+		public CInstanceCollection(int capacity, float loadFactor)
 		{
-			// The int load factor converts to float; Hashtable accepts only values from 0.1 to
-			// 1.0, so any int but 1 throws.
 			innerHash = new Hashtable(capacity, loadFactor);
 		}
 

@@ -271,8 +271,7 @@ namespace IxveMex.eADMIT.Editors_v1
         public void Serialize(XmlTextWriter writer)
         {
 
-            // Failures are written to diagnostics and not rethrown, so callers cannot tell whether
-            // anything was written.
+            // Failures are written to diagnostics and rethrown, so callers learn the write failed.
             try
             {
                 XmlSerializer serializer = Serializer();
@@ -282,6 +281,7 @@ namespace IxveMex.eADMIT.Editors_v1
             catch (Exception ex)
             {
                 CDiagnostics.WriteLine("CWMEnterpriseEntity.Serialize", ex.Message, CDiagnostics.DiagnosticLevel.Error);
+                throw;
             }
         }
 
@@ -291,7 +291,7 @@ namespace IxveMex.eADMIT.Editors_v1
             // Clearing the resolver stops the reader from fetching external DTDs or entities while
             // loading.
             reader.XmlResolver = null;
-            // Unlike Serialize, errors here propagate to the caller and _wme is left unchanged.
+            // As in Serialize, errors here propagate to the caller; _wme is left unchanged.
             _wme = (WmEnterpriseEntity)serializer.Deserialize(reader);
         }
         #endregion

@@ -1479,9 +1479,7 @@ namespace IxveMex.eADMIT.Editors_v1
 			{
 				if (grp.defaultGroup)
 				{
-					// This hashes the passed group, not the default group found, so the returned
-					// entry is the one that matches cmv.
-					string mvg = CModuleVersion.GetHashedName(cmv.WMMV, cmv.WMMVG);
+					string mvg = CModuleVersion.GetHashedName(cmv.WMMV, grp);
 					cmvRes = (CModuleVersion) GetModuleVersions()[mvg];
 					
 					break;
